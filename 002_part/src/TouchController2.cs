@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class TouchController2 : MonoBehaviour {
+	
+	GUIElement FindGUIElement (Camera camera, Vector3 mousePosition){
+		Rect cameraRect = camera.pixelRect;
+		if(!cameraRect.Contains(mousePosition))
+			return null;
+		
+		GUILayer guiLayer = (GUILayer)camera.GetComponent(typeof(GUILayer));
+		
+		if(!guiLayer)
+			return null;
+		
+		return guiLayer.HitTest(mousePosition);
+	}
+	
+	void Start () {
+	}
+
+	void Update () {
+                if(Input.GetMouseButtonDown(0))
+                {
+                        GUIElement hit = FindGUIElement(Camera.main, Input.mousePosition);
+                        if(hit)
+                        	hit.SendMessage("OnMouseDown");
+
+                }
+	
+	}
+
+
+	
+}
