@@ -155,6 +155,7 @@ public GameObject track0;
 		}else{
 			wifi = true;
 		}
+		PlayerPrefs.SetInt("Reachability", wifi ? 1 : 0);
 		
 		room = 1;
 		if(saveActive){

@@ -54,6 +54,7 @@ public class MenuSceneController
 			UnityEngine.PlayerPrefs.SetInt("Scenario3", 1);
 			userOs = 2;
 		}
+		UnityEngine.PlayerPrefs.SetFloat("UserOs", userOs);
 		yield return new UnityEngine.WaitForSeconds(0.1f);
 		level1 = storeManager.unlockables[1].unlocked;
 		level2 = storeManager.unlockables[2].unlocked;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class TouchController2 : MonoBehaviour {
+public class GUITouchController2 : MonoBehaviour {
 	
 	GUIElement FindGUIElement (Camera camera, Vector3 mousePosition){
 		Rect cameraRect = camera.pixelRect;
