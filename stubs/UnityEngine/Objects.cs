@@ -281,9 +281,13 @@ namespace UnityEngine {
 
 		internal static void StartPending() {
 			foreach (Behaviour b in Behaviours().Where(b => !b.awoken)) Wake(b);
-			foreach (Behaviour b in Behaviours().Where(b => b.awoken && !b.started && b.enabled)) {
-				b.started = true;
-				Call(b, "Start", null);
+			// Objects instantiated by a Start get their own Start in the same frame, before any Update, as in Unity.
+			for (bool more = true; more; ) {
+				more = false;
+				foreach (Behaviour b in Behaviours().Where(b => b.awoken && !b.started && b.enabled && b.gameObject.isActive && !b.destroyed)) {
+					b.started = more = true;
+					Call(b, "Start", null);
+				}
 			}
 		}
 

@@ -157,6 +157,7 @@ public class MenuSceneController
 			SetScenario2();
 		}
 		else if (UnityEngine.PlayerPrefs.GetInt("Scenario3") > 0) {
+			scenario = 3;
 			SetScenario3();
 		}
 		else if (scenario == 3 && UnityEngine.PlayerPrefs.GetInt("Scenario3") > 0) {

@@ -18,6 +18,11 @@ public class LoadingScreenController : MonoBehaviour
     
     public virtual void  Start()
     {
+        if (PlayerPrefs.GetInt("Regular") == 2)
+        {
+            SetupRegular2();
+        }
+        
         if (PlayerPrefs.GetInt("LiteActive") > 0)
         {
             if (PlayerPrefs.GetFloat("UserOs") < 3)
@@ -39,11 +44,6 @@ public class LoadingScreenController : MonoBehaviour
         if (PlayerPrefs.GetInt("Regular") == 1)
         {
             SetupRegular();
-        }
-        
-        if (PlayerPrefs.GetInt("Regular") == 2)
-        {
-            SetupRegular2();
         }
         
         actualScreen = PlayerPrefs.GetInt("loadScreen");

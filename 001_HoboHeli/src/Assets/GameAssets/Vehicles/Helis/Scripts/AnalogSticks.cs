@@ -137,7 +137,7 @@ public class AnalogSticks : MonoBehaviour
 		rightStickBounds = new Rect(336, 0, touchZoneWidth, touchZoneHeight);
 		// Position of center of right analogue stick, for moving away from the background Rect
 		rightStickCenter = new Vector2((touchZoneWidth*0.5f)+336, (touchZoneHeight*0.5f));
-		
+		if(controlMode == 1) ControlMode1();
 		
 
 
