@@ -128,11 +128,13 @@ public class MainMenu {
 		scene.nextTrackButton = next.gameObject;
 		scene.previousTrackButton = Button<BackTrackButton>("BackTrackButton", gui.trackSelectionSec, 0.1f, 0.05f).gameObject;
 		scene.previousTrackButton.GetComponent<BackTrackButton>().trackController = menu.trackMenu;
+		scene.previousTrackButton.GetComponent<BackTrackButton>().clickSound = click;
 
 		gui.screen1Main.gameObject.SetActiveRecursively(false);
 		gui.screen1Sec.gameObject.SetActiveRecursively(false);
 		gui.trackSelectionMain.gameObject.SetActiveRecursively(false);
 		gui.trackSelectionSec.gameObject.SetActiveRecursively(false);
+		gui.helpScreen.gameObject.active = gui.settingsScreen.gameObject.active = false;
 		return menu;
 	}
 

@@ -43,7 +43,6 @@ public class MenuJobsTests : GameTest {
 		slider = Button<MusicVolumeSlider>("Slider", set, 0.51f, 0.2f);
 		slider.volumeBar = Make<GUITexture>("Bar", set);
 		slides = Wire(Make<GUITexture>("HelpSlides", gui.helpScreen).gameObject.AddComponent<HelpSlidesController>());
-		Wire(m.sceneController.previousTrackButton.GetComponent<BackTrackButton>());
 		helpNext = Wire(Button<HelpContinueButton>("HelpNext", gui.helpScreen, 0.7f, 0.1f)).gameObject;
 		foreach (Transform t in new[] { sec, set, gui.helpScreen, gui.trackSelectionMain }) t.gameObject.SetActiveRecursively(false);
 	}

@@ -33,7 +33,7 @@ public class ScoreBoardController : MonoBehaviour
 			form.AddField("board", boardId);
 			form.AddField("name", PlayerPrefs.GetString(boardId + "Name" + i, "---"));
 			form.AddField("score", PlayerPrefs.GetString(boardId + "Score" + i, "0"));
-			WWW www = new WWW(serverUrl.TrimEnd('/') + "/submit", form);
+			WWW www = new WWW(serverUrl + "/submit", form);
 			yield return www;
 			if(www.error != null)
 				break;
@@ -47,7 +47,7 @@ public class ScoreBoardController : MonoBehaviour
 		connecting = true;
 		while(uploadingScores && connecting)
 			yield return null;
-		WWW www = new WWW(serverUrl.TrimEnd('/') + "/top?board=" + boardId + "&count=" + count + "&times=" + (times ? 1 : 0));
+		WWW www = new WWW(serverUrl + "/top?board=" + boardId + "&count=" + count + "&times=" + (times ? 1 : 0));
 		yield return www;
 		if(!connecting)
 			yield break;
