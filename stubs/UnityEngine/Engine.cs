@@ -35,7 +35,6 @@ namespace UnityEngine {
 
 	public static class Debug {
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.Error.WriteLine(message); }
 		public static void LogError(object message) { Console.Error.WriteLine(message); }
 	}
 
@@ -104,7 +103,6 @@ namespace UnityEngine {
 
 	public class Renderer : Component {
 		public Material material;
-		public bool enabled = true;
 	}
 
 	public class Camera : Behaviour {

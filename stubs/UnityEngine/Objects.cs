@@ -202,7 +202,6 @@ namespace UnityEngine {
 			return c;
 		}
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-		public void StopAllCoroutines() { Scene.coroutines.RemoveAll(c => c.owner == this); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 

@@ -80,9 +80,9 @@ namespace UnityEngine {
 			return Scene.Live().Where(g => g.isActive).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
 		}
 
-		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true) {
-			if (ignore) { ignored.Add((collider1, collider2)); ignored.Add((collider2, collider1)); }
-			else { ignored.Remove((collider1, collider2)); ignored.Remove((collider2, collider1)); }
+		public static void IgnoreCollision(Collider collider1, Collider collider2) {
+			ignored.Add((collider1, collider2));
+			ignored.Add((collider2, collider1));
 		}
 
 		public static bool Raycast(Vector3 origin, Vector3 direction) { return Raycast(new Ray(origin, direction), out RaycastHit hit); }
