@@ -140,8 +140,7 @@ public class MainMenu {
 
 	// Taps the middle of a GUI button through the device: a touch down and up on the screen.
 	public static void Tap(GameObject button) {
-		Rect r = new Rect(button.transform.position.x * Screen.width + 50, button.transform.position.y * Screen.height + 20, 0, 0);
-		Host.Tap(r.x, r.y);
+		Host.Tap(button.transform.position.x * Screen.width + 50, button.transform.position.y * Screen.height + 20);
 	}
 }
 

@@ -109,7 +109,7 @@ namespace UnityEngine {
 		public float fieldOfView = 60;
 		public Rect pixelRect { get { return new Rect(0, 0, Screen.width, Screen.height); } }
 		public static Camera main {
-			get { return Scene.Live().Where(g => g.isActive && g.tag == "MainCamera").Select(g => g.camera).FirstOrDefault(c => c != null && c.enabled); }
+			get { return Scene.Active().Where(g => g.tag == "MainCamera").Select(g => g.camera).FirstOrDefault(c => c != null && c.enabled); }
 		}
 		// A ray from the camera through a point of the screen (pixels from the bottom left), through its field of view.
 		public Ray ScreenPointToRay(Vector3 position) {
@@ -140,7 +140,7 @@ namespace UnityEngine {
 	public class GUILayer : Behaviour {
 		// The topmost enabled GUITexture on an active object whose rectangle holds the point.
 		public GUIElement HitTest(Vector3 screenPosition) {
-			return Scene.Live().Where(g => g.isActive).SelectMany(g => g.components.OfType<GUITexture>())
+			return Scene.Active().SelectMany(g => g.components.OfType<GUITexture>())
 				.Where(t => t.enabled && t.ScreenRect().Contains(screenPosition))
 				.OrderByDescending(t => t.transform.position.z).FirstOrDefault();
 		}

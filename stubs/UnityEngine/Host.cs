@@ -96,7 +96,6 @@ namespace UnityEngine {
 		// Everything back to a fresh start of the program: an empty scene, no prefs, time 0, the device untouched.
 		public static void Reset() {
 			foreach (GameObject g in Scene.objects.ToList()) Scene.DestroyNow(g);
-			Scene.objects.Clear();
 			Scene.kept.Clear();
 			Scene.coroutines.Clear();
 			Scene.pendingDestroy.Clear();

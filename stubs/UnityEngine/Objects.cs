@@ -35,6 +35,7 @@ namespace UnityEngine {
 		public override bool Equals(object o) { return o is Object other ? this == other : o == null && IsNull(this); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
+		internal Object Copy() { return (Object)MemberwiseClone(); }
 
 		public static Object Instantiate(Object original) {
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
@@ -78,7 +79,7 @@ namespace UnityEngine {
 			set {
 				if (isActive == value) return;
 				isActive = value;
-				if (prefab || !Scene.objects.Contains(this)) return;
+				if (prefab || destroyed) return;
 				if (!value) Scene.coroutines.RemoveAll(r => r.owner.gameObject == this);
 				foreach (Behaviour b in components.OfType<Behaviour>().ToList())
 					if (value) Scene.Wake(b); else if (b.awoken && b.enabled) Scene.Call(b, "OnDisable", null);
@@ -133,9 +134,9 @@ namespace UnityEngine {
 		public static GameObject Find(string name) {
 			bool root = name.StartsWith("/");
 			if (root) name = name.Substring(1);
-			return Scene.Live().FirstOrDefault(g => g.isActive && g.name == name && (!root || g.transform.parent == null));
+			return Scene.Active().FirstOrDefault(g => g.name == name && (!root || g.transform.parent == null));
 		}
-		public static GameObject FindWithTag(string tag) { return Scene.Live().FirstOrDefault(g => g.isActive && g.tag == tag); }
+		public static GameObject FindWithTag(string tag) { return Scene.Active().FirstOrDefault(g => g.tag == tag); }
 	}
 
 	public class Component : Object {
@@ -215,10 +216,11 @@ namespace UnityEngine {
 		internal static int frame;
 		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-		internal static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed && !g.prefab).ToList(); }
+		// The scene's active objects (prefabs and destroyed objects are not in the scene).
+		internal static IEnumerable<GameObject> Active() { return objects.Where(g => g.isActive).ToList(); }
 
 		internal static IEnumerable<Behaviour> Behaviours() {
-			return Live().Where(g => g.isActive).SelectMany(g => g.components.OfType<Behaviour>()).Where(b => !b.destroyed).ToList();
+			return Active().SelectMany(g => g.components.OfType<Behaviour>()).Where(b => !b.destroyed).ToList();
 		}
 
 		internal static Type FindType(string name) {
@@ -273,9 +275,9 @@ namespace UnityEngine {
 			if (b.enabled && !b.destroyed) Call(b, "OnEnable", null);
 		}
 
-		internal static void Broadcast(string name, object value = null) {
+		internal static void Broadcast(string name) {
 			foreach (Behaviour b in Behaviours())
-				if (b.enabled && b.started && b.gameObject.isActive && !b.destroyed) Call(b, name, value);
+				if (b.enabled && b.started && b.gameObject.isActive && !b.destroyed) Call(b, name, null);
 		}
 
 		internal static void StartPending() {
@@ -337,7 +339,7 @@ namespace UnityEngine {
 			copy.components.Clear();
 			map[source] = copy;
 			foreach (Component c in source.components.Where(c => !c.destroyed)) {
-				var clone = (Component)c.MemberwiseCloneComponent();
+				var clone = (Component)c.Copy();
 				clone.gameObject = copy;
 				if (clone is Behaviour b) { b.awoken = false; b.started = false; }
 				if (clone is Transform t) {
@@ -392,8 +394,4 @@ namespace UnityEngine {
 		}
 	}
 
-	internal static class CloneExtension {
-		static readonly MethodInfo clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
-		internal static object MemberwiseCloneComponent(this Component c) { return clone.Invoke(c, null); }
-	}
 }

@@ -77,7 +77,7 @@ namespace UnityEngine {
 		internal static Dictionary<(Collider, Collider), bool> contacts = new Dictionary<(Collider, Collider), bool>();
 
 		static IEnumerable<Collider> Colliders() {
-			return Scene.Live().Where(g => g.isActive).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+			return Scene.Active().SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
 		}
 
 		public static void IgnoreCollision(Collider collider1, Collider collider2) {
@@ -121,7 +121,7 @@ namespace UnityEngine {
 
 		// One physics step: rigidbodies move, then overlapping pairs get their Enter, Stay and Exit events.
 		internal static void Step(float dt) {
-			foreach (Rigidbody body in Scene.Live().Where(g => g.isActive).Select(g => g.rigidbody).Where(b => b != null)) body.Step(dt);
+			foreach (Rigidbody body in Scene.Active().Select(g => g.rigidbody).Where(b => b != null)) body.Step(dt);
 			List<Collider> all = Colliders().ToList();
 			var now = new Dictionary<(Collider, Collider), bool>();
 			for (int i = 0; i < all.Count; i++)
