@@ -12,7 +12,7 @@ public class FlightTests : GameTest {
 		return g;
 	}
 
-	static void Drag(float x, float y, float dx, float dy, int finger = 0) {
+	internal static void Drag(float x, float y, float dx, float dy, int finger = 0) {
 		Host.Touch(x, y, iPhoneTouchPhase.Began, finger);
 		Host.Frame();
 		Host.Touch(x + dx, y + dy, iPhoneTouchPhase.Moved, finger);

@@ -75,9 +75,12 @@ public class RaceTests : GameTest {
 		Assert.Equal(0f, Time.timeScale);
 	}
 
+	// Issue 13: the practice track's OK starts the countdown; at GO the throttle lifts and the timer runs.
 	[Fact]
-	public void ShortTrackCountsOnlyTheNextCheckpoint() {
+	public void ShortTrackStartsAtItsOkAndCountsOnlyTheNextCheckpoint() {
+		PlayerPrefs.SetInt("ControlMode", 2);
 		GameScene g = GameScene.Build(2, track: 0);
+		g.heli.mass = 10;
 		OkButtonRace ok = Button<OkButtonRace>("RaceOk", g.scene.raceSlide.transform, 0.4f, 0.1f);
 		ok.raceBeginGUI = g.scene.raceSlide.transform;
 		ok.touchScript = g.camera.GetComponent<GUITouchController2>();
@@ -88,6 +91,14 @@ public class RaceTests : GameTest {
 		ok.SendMessage("OnMouseUp");
 		Host.Run(0.3f);
 		Assert.False(g.scene.raceSlide.active);
+		Host.Run(3.5f);
+		Assert.Equal("1", g.scene.startTimer.text);
+		while (g.scene.startTimer.text != "GO!") Host.Frame();
+		float go = Time.time;
+		FlightTests.Drag(75, 15, 0, 45);
+		Host.Run(2);
+		Assert.True(g.heli.transform.position.y > 1.8f);
+		Assert.StartsWith("00 : 0", g.timer.guiText.text);
 		Pass(g, 2);
 		Assert.True(GameObject.Find("CheckPOint"));
 		Assert.False(GameObject.Find("CheckPOint2"));
@@ -101,6 +112,7 @@ public class RaceTests : GameTest {
 		Pass(g, 6);
 		Assert.True(g.raceEndGui.active);
 		Assert.False(GameObject.Find("CheckPOint6"));
+		Assert.InRange(g.timer.finishTime, Time.time - go - 0.9f, Time.time - go - 0.7f);
 		Assert.Equal(1, PlayerPrefs.GetInt("GameStatus"));
 	}
 

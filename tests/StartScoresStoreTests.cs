@@ -145,6 +145,7 @@ public class HighScoreTests : GameTest {
 		s.boards = new[] { new scoreBoard { name = "TRACK 1", boardId = 1, times = true }, new scoreBoard { name = "TRACK 2", boardId = 2, times = true } };
 		var c = s.gameObject.AddComponent<ScoreBoardController>();
 		c.serverUrl = "http://127.0.0.1:" + port;
+		c.submitLocal = s;
 		var g = s.gameObject.AddComponent<ScoreBoardGui>();
 		g.submitLocal = s;
 		g.score = c;
@@ -186,11 +187,12 @@ public class HighScoreTests : GameTest {
 			Assert.Equal(new[] { "TRACK 1 - Local", "1. ", "Bob", "00 : 42 : 10", "2. ", "Ann", "01 : 05 : 43", "3. ", "---", "-----" }, Shown().Take(10));
 			StartGameTests.Press(GameObject.Find("Global").transform, 5.5f);
 			var clock = Stopwatch.StartNew();
-			while (!Shown().Contains("4210") && clock.ElapsedMilliseconds < 10000) {
+			string[] global = { "TRACK 1 - Global", "1. ", "Bob", "00 : 42 : 10", "2. ", "Ann", "01 : 05 : 43" };
+			while (!Shown().SequenceEqual(global) && clock.ElapsedMilliseconds < 10000) {
 				Host.Frame();
 				Thread.Sleep(10);
 			}
-			Assert.Equal(new[] { "TRACK 1 - Global", "1. ", "Bob", "4210", "2. ", "Ann", "6543" }, Shown());
+			Assert.Equal(global, Shown());
 			StartGameTests.Press(GameObject.Find("Back").transform, .5f);
 			Assert.Contains("Select Scoreboard", Shown());
 			Assert.False(GameObject.Find("Back").guiTexture.enabled);

@@ -28,6 +28,8 @@ public class OkButtonRace : MonoBehaviour
 			check = 0;
 			touchScript.enabled = false;
 			raceBeginGUI.gameObject.SetActiveRecursively(false);
+			SceneControllerHeli sceneController = GameObject.Find("SceneController").GetComponent<SceneControllerHeli>();
+			sceneController.StartCoroutine(sceneController.RaceBegin());
 		}
 	}
 

@@ -10,6 +10,7 @@ using System.Collections;
 public class ScoreBoardController : MonoBehaviour
 {
 	public string serverUrl;
+	public SubmitLocalScore submitLocal;
 	public int maxScores = 10;
 	public int maxOnlineScores;
 	public bool connecting;
@@ -65,6 +66,8 @@ public class ScoreBoardController : MonoBehaviour
 			onlineScore[i] = new Score();
 			onlineScore[i].name = parts[0];
 			onlineScore[i].score = parts.Length > 1 ? parts[1] : "0";
+			if(times)
+				onlineScore[i].score = submitLocal.ConvertTime(onlineScore[i].score);
 		}
 		maxOnlineScores = lines.Length;
 		connected = true;
