@@ -47,6 +47,24 @@ public class FlightTests : GameTest {
 		Host.Run(2);
 		Assert.True(g.heli.transform.position.z > p.z + 0.3f);
 		Assert.True(model.eulerAngles.x > 10);
+		g.heli.transform.rotation = Quaternion.Euler(0, 90, 0);
+		Host.Frame();
+		Assert.InRange(model.eulerAngles.y, 30, 80);
+	}
+
+	[Fact]
+	public void SticksDraggedFarGiveNoMoreThanFullPitchAndThrust() {
+		GameScene g = Fly(1, 2);
+		Drag(411, 75, 0, 100, 1);
+		Assert.Equal(1, g.sticks.pitchInput, 3);
+		foreach (int heli in new[] { 1, 2 }) {
+			Host.Reset();
+			g = Fly(heli, 1);
+			Drag(75, 75, 0, 100);
+			Drag(411, 15, 0, 135, 1);
+			Assert.Equal(1, g.sticks.pitchInput, 3);
+			Assert.Equal(3.15f, g.sticks.thrustInput, 3);
+		}
 	}
 
 	[Fact]

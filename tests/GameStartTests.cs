@@ -72,13 +72,14 @@ public class GameStartTests : GameTest {
 	[Fact]
 	public void CollidersArePlacedAndTheHouseSurvivesALevelLoad() {
 		GameScene.Build(1);
-		GameObject box = new GameObject("box_collider"), mesh = new GameObject("mesh_collider");
+		GameObject box = new GameObject("box_collider"), mesh = new GameObject("mesh_collider"), wall = new GameObject("Wall"), floor = new GameObject("Floor");
 		ColliderPlacer placer = Make<ColliderPlacer>("ColliderPlacer");
-		placer.boxColliders = new GameObject[1];
-		placer.meshColliders = new GameObject[1];
+		placer.boxColliders = new GameObject[] { null, wall };
+		placer.meshColliders = new GameObject[] { floor, null };
 		GameObject house = Make<HouseSurvive>("House").gameObject, test = Make<HouseTestScript>("HouseTest").gameObject;
 		Host.Frame();
 		Assert.True(box.GetComponent<BoxCollider>() && mesh.GetComponent<MeshCollider>());
+		Assert.True(wall.GetComponent<BoxCollider>() && floor.GetComponent<MeshCollider>());
 		Application.LoadLevel(1);
 		Host.Frame();
 		Assert.True(house && test && !GameObject.Find("SceneController"));

@@ -110,8 +110,12 @@ public class StartGameTests : GameTest {
 		SimulationModeButton free = Free(m);
 		Host.Frame();
 		Press(free, 2);
-		Assert.Equal(1, PlayerPrefs.GetInt("GameMode"));
+		Assert.False(PlayerPrefs.HasKey("GameMode"));
+		Assert.False(free.loadingGui.active || m.tv.loading);
 		Assert.Equal(-1, Application.loadedLevel);
+		m.sceneController.wifi = true;
+		Press(free);
+		Assert.Equal(1, Application.loadedLevel);
 	}
 
 	[Fact]

@@ -140,7 +140,7 @@ public class TrainingAndSceneTests : GameTest {
 		appstore.networkAvailable = network;
 		GameScene g = GameScene.Build(1, scenario);
 		T button = Button<T>("EndButton", g.gameOverGui.transform, 0.4f, 0.4f);
-		foreach (var (field, value) in new (string, object)[] { ("clickSound", Sound("Click")), ("loadingGui", new GameObject("Loading")), ("sceneController", g.scene) })
+		foreach (var (field, value) in new (string, object)[] { ("clickSound", Sound("Click")), ("loadingGui", new GameObject("Loading") { active = false }), ("sceneController", g.scene) })
 			typeof(T).GetField(field)?.SetValue(button, value);
 		Host.Frame();
 		g.gui.gameOverReason = 1;
@@ -160,6 +160,11 @@ public class TrainingAndSceneTests : GameTest {
 		Assert.Equal("MainMenu", Press<MenuButton1>(2));
 		Assert.Equal("MainMenu", Press<InGameMenuButton>(1));
 		Assert.Equal("", Press<InGameMenuButton>(1, false));
+		Assert.True(!GameObject.Find("Loading") && Time.timeScale == 0);
+		GameObject.Find("SceneController").GetComponent<SceneControllerHeli>().wifi = true;
+		GameObject.Find("EndButton").SendMessage("OnMouseUp");
+		Host.Run(0.4f);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -9,13 +9,13 @@ public class ColliderPlacer : UnityEngine.MonoBehaviour {
 		item = 0;
 		UnityEngine.GameObject[] boxObjects = boxColliders;
 		for (; (item < boxObjects.Length); ++item) {
-			boxObjects[item] = UnityEngine.GameObject.Find("/box_collider");
+			if (boxObjects[item] == null) boxObjects[item] = UnityEngine.GameObject.Find("/box_collider");
 			boxObjects[item].gameObject.AddComponent("BoxCollider");
 		}
 		item = 0;
 		UnityEngine.GameObject[] meshObjects = meshColliders;
 		for (; (item < meshObjects.Length); ++item) {
-			meshObjects[item] = UnityEngine.GameObject.Find("/mesh_collider");
+			if (meshObjects[item] == null) meshObjects[item] = UnityEngine.GameObject.Find("/mesh_collider");
 			meshObjects[item].gameObject.AddComponent("MeshCollider");
 		}
 	}

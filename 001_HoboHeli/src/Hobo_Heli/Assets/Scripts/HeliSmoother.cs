@@ -35,9 +35,9 @@ public class HeliSmoother : MonoBehaviour {
 		wantedPosition = realThing.TransformPoint(0,0,0);
 		transform.position = Vector3.Lerp(transform.position, wantedPosition, Time.deltaTime * damping);
 		
-		zAngle = Mathf.LerpAngle(transform.eulerAngles.z, realThing.eulerAngles.z, Time.time * rotationDamping);
-		xAngle= Mathf.LerpAngle(transform.eulerAngles.x, realThing.eulerAngles.x, Time.time * rotationDamping);
-		yAngle= Mathf.LerpAngle(transform.eulerAngles.y, realThing.eulerAngles.y, Time.time * rotationDamping*2);
+		zAngle = Mathf.LerpAngle(transform.eulerAngles.z, realThing.eulerAngles.z, Time.deltaTime * rotationDamping);
+		xAngle= Mathf.LerpAngle(transform.eulerAngles.x, realThing.eulerAngles.x, Time.deltaTime * rotationDamping);
+		yAngle= Mathf.LerpAngle(transform.eulerAngles.y, realThing.eulerAngles.y, Time.deltaTime * rotationDamping*2);
 		
 		transform.eulerAngles = new Vector3(xAngle, yAngle, zAngle);
 		

@@ -21,7 +21,7 @@ public class InGameMenuButton : MonoBehaviour {
 	}
 	
 	public IEnumerator OnMouseUp ()  {
-		if (check<1){
+		if (check<1 && sceneController.wifi){
 			check = 1;
 			clickSound.audio.Play();
 			Time.timeScale = 1;

@@ -32,7 +32,7 @@ public class SimulationModeButton : MonoBehaviour
 	
     public IEnumerator OnMouseUp()
     {
-		if(check < 1)
+		if(check < 1 && sceneController.wifi)
 		{
 			check = 1;
 			

@@ -308,11 +308,11 @@ public class AnalogSticks : MonoBehaviour
 								if(rDiff3.x > 45) rDiff3.x = 45;
 								if(rDiff3.x < -45) rDiff3.x = -45;
 
-								rDiffX = rDiff3.x/50;
-								rDiffZ = rDiff3.z/50;
-
 								if(rDiff3.z > 50) rDiff3.z = 50;
 								if(rDiff3.z < -50) rDiff3.z = -50;
+
+								rDiffX = rDiff3.x/50;
+								rDiffZ = rDiff3.z/50;
 								
 								if(rDiffX > 0.05)
 								{
@@ -400,11 +400,11 @@ public class AnalogSticks : MonoBehaviour
 								if(rDiff3.x > 45) rDiff3.x = 45;
 								if(rDiff3.x < -45) rDiff3.x = -45;
 
-								rDiffX = rDiff3.x/45;
-								rDiffZ = rDiff3.z/50;
-
 								if(rDiff3.z > 50) rDiff3.z = 50;
 								if(rDiff3.z < -50) rDiff3.z = -50;
+
+								rDiffX = rDiff3.x/45;
+								rDiffZ = rDiff3.z/50;
 								
 								if(rDiffX > 0.05)
 								{
@@ -488,10 +488,10 @@ public class AnalogSticks : MonoBehaviour
 								lDiff = touch.position - rightStickCenter;
 								lDiff3 = new Vector3(lDiff.x, 0, lDiff.y);
 								
-								thrustInput = lDiff3.z*0.03f;
-								
-								
 								if(lDiff3.z > 105) lDiff3.z = 105;
+								
+								
+								thrustInput = lDiff3.z*0.03f;
 								
 								float leverz= 30-(lDiff3.z);
 								
@@ -646,11 +646,11 @@ public class AnalogSticks : MonoBehaviour
 								if(rDiff3.x > 45) rDiff3.x = 45;
 								if(rDiff3.x < -45) rDiff3.x = -45;
 
-								rDiffX = rDiff3.x/45;
-								rDiffZ = rDiff3.z/50;
-
 								if(rDiff3.z > 50) rDiff3.z = 50;
 								if(rDiff3.z < -50) rDiff3.z = -50;
+
+								rDiffX = rDiff3.x/45;
+								rDiffZ = rDiff3.z/50;
 								
 								if(rDiffX > 0.05)
 								{
@@ -734,14 +734,14 @@ public class AnalogSticks : MonoBehaviour
 								lDiff = touch.position - rightStickCenter;
 								lDiff3 = new Vector3(lDiff.x, 0, lDiff.y);
 								
-								thrustInput = lDiff3.z*0.03f;
-								
 								if(lDiff3.x > 45) lDiff3.x = 45;
 								if(lDiff3.x < -45) lDiff3.x = -45;
 								
 								float movimentoSinistraAvanti1 = lDiff3.x/45;
 								
 								if(lDiff3.z > 105) lDiff3.z = 105;
+								
+								thrustInput = lDiff3.z*0.03f;
 								
 								float leverz= 30-(lDiff3.z);
 								
