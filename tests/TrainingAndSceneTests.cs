@@ -162,8 +162,7 @@ public class TrainingAndSceneTests : GameTest {
 		Assert.Equal("", Press<InGameMenuButton>(1, false));
 		Assert.True(!GameObject.Find("Loading") && Time.timeScale == 0);
 		GameObject.Find("SceneController").GetComponent<SceneControllerHeli>().wifi = true;
-		GameObject.Find("EndButton").SendMessage("OnMouseUp");
-		Host.Run(0.4f);
+		StartGameTests.Press(GameObject.Find("EndButton").transform, 0.4f);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
