@@ -15,7 +15,7 @@ public class RaceTests : GameTest {
 		Host.Run(3);
 	}
 
-	// Issue 5: finishTime and intTime come from the game time.
+	// TimerJava's finishTime and intTime come from the game time.
 	[Fact]
 	public void RaceCountsDownThroughThirteenCheckpointsFinishesAndFilesTheHighScore() {
 		PlayerPrefs.SetString("1Name1", "Bob");
@@ -61,7 +61,7 @@ public class RaceTests : GameTest {
 		Assert.Equal(7, Application.loadedLevel);
 	}
 
-	// Issue 5: waiting past the countdown (30 s, +10 s at checkpoint 1) ends the race.
+	// Waiting past the countdown (30 s, +10 s at checkpoint 1) ends the race.
 	[Fact]
 	public void CountdownRunningOutEndsInTimeOverAndEachCheckpointAddsTime() {
 		GameScene g = GameScene.Build(2);
@@ -75,7 +75,7 @@ public class RaceTests : GameTest {
 		Assert.Equal(0f, Time.timeScale);
 	}
 
-	// Issue 13: the practice track's OK starts the countdown; at GO the throttle lifts and the timer runs.
+	// The practice track's OK starts the countdown; at GO the throttle lifts and the timer runs.
 	[Fact]
 	public void ShortTrackStartsAtItsOkAndCountsOnlyTheNextCheckpoint() {
 		PlayerPrefs.SetInt("ControlMode", 2);
@@ -158,7 +158,7 @@ public class RaceTests : GameTest {
 		}
 	}
 
-	// Issue 9: SceneControllerHeli.Start saves Reachability; SubmitScoreButton.OnEnable reads it.
+	// SceneControllerHeli.Start saves Reachability; SubmitScoreButton.OnEnable reads it.
 	[Fact]
 	public void SubmitScoreButtonStaysOnlyWithTheNetworkAndNothingUnlocksWithout() {
 		GameScene g = GameScene.Build(2);

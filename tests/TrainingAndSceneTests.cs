@@ -16,7 +16,7 @@ public class TrainingAndSceneTests : GameTest {
 		return t;
 	}
 
-	// Issue 8: the fifth tap ends the slides and TrainingModeController.Display1 stops the time.
+	// The fifth tap ends the slides and TrainingModeController.Display1 stops the time.
 	[Fact]
 	public void FiveSlideTapsStartTheTrainingWhoseStepsEndInTheMenu() {
 		GameScene g = GameScene.Build(0);
