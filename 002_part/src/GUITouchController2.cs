@@ -7,7 +7,7 @@ public class GUITouchController2 : MonoBehaviour {
 		if(!cameraRect.Contains(mousePosition))
 			return null;
 		
-		GUILayer guiLayer = (GUILayer)camera.GetComponent(typeof(GUILayer));
+		GUILayer guiLayer = camera.GetComponent<GUILayer>();
 		
 		if(!guiLayer)
 			return null;

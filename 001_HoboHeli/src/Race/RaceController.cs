@@ -11,7 +11,7 @@ public class RaceController : MonoBehaviour
 	public virtual void Start()
 	{
 		helicopter = GameObject.FindWithTag("Player");
-		heliScript = (Elicottero2)helicopter.GetComponent("Elicottero2");
+		heliScript = helicopter.GetComponent<Elicottero2>();
 		heliScript.checkpointTime = checkpointTime;
 	}
 

@@ -33,7 +33,7 @@ public class ArrowController : MonoBehaviour {
 		//start = 2 for training game
 		if(PlayerPrefs.GetInt("GameMode") == 0)
 		{
-			trainingController = (TrainingModeController)GameObject.Find("Training(Clone)").GetComponent(typeof(TrainingModeController));
+			trainingController = GameObject.Find("Training(Clone)").GetComponent<TrainingModeController>();
 				 
 			start = 2;
 		}

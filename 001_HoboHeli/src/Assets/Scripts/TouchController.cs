@@ -29,7 +29,7 @@ public class TouchController : MonoBehaviour
 		if (!camera.pixelRect.Contains(mousePosition))
 			return null;
 		
-		GUILayer guiLayer = (GUILayer)camera.GetComponent(typeof(GUILayer));
+		GUILayer guiLayer = camera.GetComponent<GUILayer>();
 		
 		if (!guiLayer)
 			return null;

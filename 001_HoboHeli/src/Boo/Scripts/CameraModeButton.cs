@@ -17,9 +17,9 @@ public class CameraModeButton : UnityEngine.MonoBehaviour {
 	}
 	public void Start() {
 		useGUILayout = false;
-		followScript = (SmoothFollowHeli) mainCamera.GetComponent(typeof(SmoothFollowHeli));
-		fixedScript = (FixedCameraLookAt) mainCamera.GetComponent(typeof(FixedCameraLookAt));
-		povScript = (PointOfViewMove) mainCamera.GetComponent(typeof(PointOfViewMove));
+		followScript = mainCamera.GetComponent<SmoothFollowHeli>();
+		fixedScript = mainCamera.GetComponent<FixedCameraLookAt>();
+		povScript = mainCamera.GetComponent<PointOfViewMove>();
 	}
 	public void Update() {
 	}
@@ -40,42 +40,27 @@ public class CameraModeButton : UnityEngine.MonoBehaviour {
 				followScript.RegularFollow();
 				povScript.enabled = false;
 				arrow.position = arrowHolder.position;
-				mainCamera.camera.fieldOfView = (float)50;
-				float z;
-				UnityEngine.Vector3 position;
-				UnityEngine.Vector3 newPosition;
-				z = (float) 0.153;
-				position = controlSticks.localPosition;
-				position.z = (float) z;
-				newPosition = (UnityEngine.Vector3) position;
-				controlSticks.localPosition = (UnityEngine.Vector3) newPosition;
+				mainCamera.camera.fieldOfView = 50;
+				UnityEngine.Vector3 position = controlSticks.localPosition;
+				position.z = 0.153f;
+				controlSticks.localPosition = position;
 			}
 			if ((modeCheck == 1)) {
 				followScript.enabled = false;
 				fixedScript.enabled = true;
 				povScript.enabled = true;
-				mainCamera.camera.fieldOfView = (float)20;
-				float z1;
-				UnityEngine.Vector3 position1;
-				UnityEngine.Vector3 newPosition1;
-				z1 = (float) 0.27;
-				position1 = controlSticks.localPosition;
-				position1.z = (float) z1;
-				newPosition1 = (UnityEngine.Vector3) position1;
-				controlSticks.localPosition = (UnityEngine.Vector3) newPosition1;
+				mainCamera.camera.fieldOfView = 20;
+				UnityEngine.Vector3 position = controlSticks.localPosition;
+				position.z = 0.27f;
+				controlSticks.localPosition = position;
 			}
 			if ((modeCheck == 2)) {
 				fixedScript.enabled = false;
 				povScript.enabled = false;
-				mainCamera.camera.fieldOfView = (float)60;
-				float z2;
-				UnityEngine.Vector3 position2;
-				UnityEngine.Vector3 newPosition2;
-				z2 = (float) 0.125;
-				position2 = controlSticks.localPosition;
-				position2.z = (float) z2;
-				newPosition2 = (UnityEngine.Vector3) position2;
-				controlSticks.localPosition = (UnityEngine.Vector3) newPosition2;
+				mainCamera.camera.fieldOfView = 60;
+				UnityEngine.Vector3 position = controlSticks.localPosition;
+				position.z = 0.125f;
+				controlSticks.localPosition = position;
 				followScript.enabled = true;
 				followScript.Inside();
 			}

@@ -121,9 +121,9 @@ public class AnalogSticks : MonoBehaviour
 		useGUILayout  = false;
 		
 		
-		followScript = (SmoothFollowHeli)mainCamera.GetComponent(typeof(SmoothFollowHeli));
-		fixedScript = (FixedCameraLookAt)mainCamera.GetComponent(typeof(FixedCameraLookAt));
-		povScript = (PointOfViewMove)mainCamera.GetComponent(typeof(PointOfViewMove));
+		followScript = mainCamera.GetComponent<SmoothFollowHeli>();
+		fixedScript = mainCamera.GetComponent<FixedCameraLookAt>();
+		povScript = mainCamera.GetComponent<PointOfViewMove>();
 		
 		// Create a GUI Rect for the left analogue stick, center
 		// Touches inside the Rect are used as the stick...
