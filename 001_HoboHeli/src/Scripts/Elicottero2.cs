@@ -34,7 +34,7 @@ public class Elicottero2 : MonoBehaviour
 	private float rotorPitch=0.0f;
 	private float rotorVolume=0.0f;
 	
-	private object mainRotorOriginalRotation;
+	private Quaternion mainRotorOriginalRotation;
 	private float mainRotorSpin=0.0f;
 	public float piroRate = 0.7f;
 	
@@ -575,7 +575,7 @@ public class Elicottero2 : MonoBehaviour
 	
 	public int landCheck = 0;
 	
-	public IEnumerator Check(){
+	public IEnumerator LandingCheck(){
 		landed=true;
 		yield return new WaitForSeconds(1);
 		landCheck=1;
@@ -631,7 +631,7 @@ public class Elicottero2 : MonoBehaviour
 	
 	public void OnCollisionStay(Collision other) {
 		if(potenzaRotore < 0.35f){
-			StartCoroutine(Check());
+			StartCoroutine(LandingCheck());
 			if(landCheck > 0){
 				RegularLanding();
 			}

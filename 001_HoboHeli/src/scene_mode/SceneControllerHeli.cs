@@ -293,7 +293,7 @@ public GameObject track0;
 		pos1.y = value1;
 		heli.position = pos1;
 		originalRotation = heli.rotation;
-		StartCoroutine(Test());
+		StartCoroutine(DelayedFollowDamping());
 		
 		
 		if(sceneMode == 2) StartCoroutine(RaceBegin());
@@ -333,7 +333,7 @@ public GameObject track0;
 		timerScript.StartTimer();
 	}
 	
-	public IEnumerator Test () {
+	public IEnumerator DelayedFollowDamping () {
 		yield return new WaitForSeconds(5);
 		followScript.damping = 3;
 		

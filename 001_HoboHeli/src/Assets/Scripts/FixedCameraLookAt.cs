@@ -34,9 +34,9 @@ public class FixedCameraLookAt : MonoBehaviour
 
         if (cameraMode < 1)
         {
-            float caca = Vector3.Distance(target.position, transform.position);
+            float targetDistance = Vector3.Distance(target.position, transform.position);
 
-            camera.fieldOfView = (mainField - (caca * 1.1f));
+            camera.fieldOfView = (mainField - (targetDistance * 1.1f));
             if (camera.fieldOfView < 1)
                 camera.fieldOfView = 1;
             if (target)

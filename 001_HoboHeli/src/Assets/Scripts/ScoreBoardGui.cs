@@ -142,7 +142,7 @@ public class ScoreBoardGui : MonoBehaviour
 		BroadcastMessage("toggleButtons", 32);
     }
 
-    public void GlobalButton_Pressed(float damage)
+    public void GlobalButton_Pressed(float value)
     {
     	toolbarInt = 1;
     	BroadcastMessage("toggleButtons", 22);

@@ -68,7 +68,7 @@ public class SubmitLocalScore : MonoBehaviour
 	
 	
 	/**
-	 * Convert scores to minutes:seconds:milliseconds format
+	 * Convert scores to minutes:seconds:hundredths format
 	 * this saves a lot of space in storage
 	 */
 	public string ConvertTime(string score)
@@ -83,15 +83,15 @@ public class SubmitLocalScore : MonoBehaviour
 			return "-----";
 		}
 		
-		int millseconds = timeInInt%100;
-		timeInInt = (timeInInt-millseconds)/100;
+		int hundredths = timeInInt%100;
+		timeInInt = (timeInInt-hundredths)/100;
 		
 		int seconds = timeInInt%60;
 		timeInInt = (timeInInt-seconds)/60;
 		
 		
 		
-		return string.Format("{0:00} : {1:00} : {2:00}", timeInInt, seconds, millseconds);
+		return string.Format("{0:00} : {1:00} : {2:00}", timeInInt, seconds, hundredths);
 	}
 	
 	/**
@@ -103,17 +103,17 @@ public class SubmitLocalScore : MonoBehaviour
 		
 		bool isTiming = true;
 		
-		int boardName = boards[board].boardId;
+		int boardId = boards[board].boardId;
 		
 		if(boards[board].times==isTiming)
 		{
-			if(score<int.Parse(PlayerPrefs.GetString(boardName + "Score" + maxScores, "999999999")) || int.Parse(PlayerPrefs.GetString(boardName + "Score" + maxScores)) == 0)
+			if(score<int.Parse(PlayerPrefs.GetString(boardId + "Score" + maxScores, "999999999")) || int.Parse(PlayerPrefs.GetString(boardId + "Score" + maxScores)) == 0)
 			{
 				return true;
 			}
 		} else 
 		{
-			if(score > int.Parse(PlayerPrefs.GetString(boardName + "Score" + maxScores, "0")))
+			if(score > int.Parse(PlayerPrefs.GetString(boardId + "Score" + maxScores, "0")))
 			{
 				return true;
 			}
@@ -134,15 +134,15 @@ public class SubmitLocalScore : MonoBehaviour
 	
 	bool isTiming = true;
 	string myName=null;
-	int boardName = boards[board].boardId;
+	int boardId = boards[board].boardId;
 	bool addPlayer = false;
 		if(boards[board].times==isTiming)
 		{
-			if(score<int.Parse(PlayerPrefs.GetString(boardName + "Score" + maxScores, "999999999")) || int.Parse(PlayerPrefs.GetString(boardName + "Score" + maxScores)) == 0)
+			if(score<int.Parse(PlayerPrefs.GetString(boardId + "Score" + maxScores, "999999999")) || int.Parse(PlayerPrefs.GetString(boardId + "Score" + maxScores)) == 0)
 			{
 				addPlayer = true;
 			}
-		} else if(score > int.Parse(PlayerPrefs.GetString(boardName + "Score" + maxScores, "0")))
+		} else if(score > int.Parse(PlayerPrefs.GetString(boardId + "Score" + maxScores, "0")))
 		{
 			addPlayer = true;
 		}
@@ -195,24 +195,24 @@ public class SubmitLocalScore : MonoBehaviour
 				if(boards[board].times==isTiming)
 				{
 			
-					if(int.Parse(tempScore) >= int.Parse(PlayerPrefs.GetString(boardName + "Score" + i, "999999999")) && int.Parse(PlayerPrefs.GetString(boardName + "Score" + i)) != 0)
+					if(int.Parse(tempScore) >= int.Parse(PlayerPrefs.GetString(boardId + "Score" + i, "999999999")) && int.Parse(PlayerPrefs.GetString(boardId + "Score" + i)) != 0)
 					{
 						continue;
 					}
-				} else if(int.Parse(tempScore) <= int.Parse(PlayerPrefs.GetString(boardName + "Score" + i, "0")))
+				} else if(int.Parse(tempScore) <= int.Parse(PlayerPrefs.GetString(boardId + "Score" + i, "0")))
 				{
 					continue;
 				}
 			
 					//As we pass each entry, bump the old one down instead with the new one on top
-					tempName2=PlayerPrefs.GetString(boardName + "Name" + i, "---");
-					tempScore2=PlayerPrefs.GetString(boardName + "Score" + i, "0");
-					tempPosted2=PlayerPrefs.GetString(boardName + "Posted" + i, "true");
+					tempName2=PlayerPrefs.GetString(boardId + "Name" + i, "---");
+					tempScore2=PlayerPrefs.GetString(boardId + "Score" + i, "0");
+					tempPosted2=PlayerPrefs.GetString(boardId + "Posted" + i, "true");
 					
 					
-					PlayerPrefs.SetString(boardName + "Name" + i, tempName);
-					PlayerPrefs.SetString(boardName + "Score" + i, tempScore);
-					PlayerPrefs.SetString(boardName + "Posted" + i, tempPosted);
+					PlayerPrefs.SetString(boardId + "Name" + i, tempName);
+					PlayerPrefs.SetString(boardId + "Score" + i, tempScore);
+					PlayerPrefs.SetString(boardId + "Posted" + i, tempPosted);
 					
 					tempName = tempName2;
 					tempScore = tempScore2;
@@ -228,13 +228,13 @@ public class SubmitLocalScore : MonoBehaviour
 		
 		bool isTiming = true;
 		
-		int boardName = boards[board].boardId;
+		int boardId = boards[board].boardId;
 		
 		for(int i = 0; i < maxScores; i++)
 		{
-			localScore[i].name = PlayerPrefs.GetString(boardName + "Name" + (i+1), "---");
-			localScore[i].score = PlayerPrefs.GetString(boardName + "Score" + (i+1), "0");
-			localScore[i].posted = PlayerPrefs.GetString(boardName + "Posted" + (i+1), "true");
+			localScore[i].name = PlayerPrefs.GetString(boardId + "Name" + (i+1), "---");
+			localScore[i].score = PlayerPrefs.GetString(boardId + "Score" + (i+1), "0");
+			localScore[i].posted = PlayerPrefs.GetString(boardId + "Posted" + (i+1), "true");
 	
 			if(boards[board].times==isTiming)
 			{

@@ -518,12 +518,12 @@ public class AnalogSticks : MonoBehaviour
 								
 								if(lDiff3.z > 105) lDiff3.z = 105;
 								
-								float movimentoSinistraAvanti1 = lDiff3.x/45;
+								float sidewaysMovement = lDiff3.x/45;
 								
 								//Use Vector3 offset to move locally
 								thrustInput = lDiff3.z*0.03f;
 								//Sposto la leva sinistra
-								turnInput = movimentoSinistraAvanti1/8;
+								turnInput = sidewaysMovement/8;
 								
 								float leverx = lDiff3.x*-1;
 									
@@ -737,7 +737,7 @@ public class AnalogSticks : MonoBehaviour
 								if(lDiff3.x > 45) lDiff3.x = 45;
 								if(lDiff3.x < -45) lDiff3.x = -45;
 								
-								float movimentoSinistraAvanti1 = lDiff3.x/45;
+								float sidewaysMovement = lDiff3.x/45;
 								
 								if(lDiff3.z > 105) lDiff3.z = 105;
 								
@@ -749,7 +749,7 @@ public class AnalogSticks : MonoBehaviour
 								leverREuler.x = leverz;
 								levettaDestra1.localEulerAngles = leverREuler;
 								
-								turnInput = movimentoSinistraAvanti1/8;
+								turnInput = sidewaysMovement/8;
 								
 								float leverx = lDiff3.x*-1;
 									
