@@ -254,33 +254,29 @@ public GameObject track0;
 		}
 		
 		if(gameMode == 1){
-			var value = 50;
-			var pos = timerGui.localPosition;
-			pos.z = value;
-			timerGui.localPosition = pos;
+			var timerPosition = timerGui.localPosition;
+			timerPosition.z = 50;
+			timerGui.localPosition = timerPosition;
 			
-			var valueY = 0.05351051f * -1;
-			var pos2 = buttonsGui.localPosition;
-			pos2.y = valueY;
-			buttonsGui.localPosition = pos2;
+			var buttonsPosition = buttonsGui.localPosition;
+			buttonsPosition.y = -0.05351051f;
+			buttonsGui.localPosition = buttonsPosition;
 			
 			arrow.SetActiveRecursively(false);
 			
 			
 		}
 		if(gameMode == 0){
-			var value2 = 0.05351051f * -1;
-			var pos3 = buttonsGui.localPosition;
-			pos3.y = value2;
-			buttonsGui.localPosition = pos3;
+			var buttonsPosition = buttonsGui.localPosition;
+			buttonsPosition.y = -0.05351051f;
+			buttonsGui.localPosition = buttonsPosition;
 			
 			Instantiate(trainingPrefab);
 			Instantiate(trainingSlides);
 			
-			var value3 = 50;
-			var pos4 = timerGui.localPosition;
-			pos4.z = value3;
-			timerGui.localPosition = pos4;
+			var timerPosition = timerGui.localPosition;
+			timerPosition.z = 50;
+			timerGui.localPosition = timerPosition;
 		}
 		
 	
@@ -288,10 +284,9 @@ public GameObject track0;
 		spawnPos = GameObject.Find("start_position"); 
 		elipad.position = spawnPos.transform.position;
 		heli.position = spawnPos.transform.position;
-		var value1 = heli.position.y + 0.1f;
-		var pos1 = heli.position;
-		pos1.y = value1;
-		heli.position = pos1;
+		var heliPosition = heli.position;
+		heliPosition.y = heli.position.y + 0.1f;
+		heli.position = heliPosition;
 		originalRotation = heli.rotation;
 		StartCoroutine(DelayedFollowDamping());
 		
@@ -342,10 +337,9 @@ public GameObject track0;
 	
 	public void Restart () {
 		heli.position = spawnPos.transform.position;
-		var value = heli.position.y + 0.1f;
-		var pos = heli.position;
-		pos.y = value;
-		heli.position = pos;
+		var heliPosition = heli.position;
+		heliPosition.y = heli.position.y + 0.1f;
+		heli.position = heliPosition;
 		heli.gameObject.SendMessage("Restart");
 		heli.rotation = originalRotation;
 	} 

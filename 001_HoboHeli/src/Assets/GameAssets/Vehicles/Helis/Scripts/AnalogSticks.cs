@@ -287,10 +287,8 @@ public class AnalogSticks : MonoBehaviour
 								//Use Vector3 offset to move locally
 								thrustInput = lDiff3.z*0.03f;
 		
-								float leverz= 30-(lDiff3.z);
-								
 								Vector3 leverLEuler = levettaSinistra.localEulerAngles;
-								leverLEuler.x = leverz;
+								leverLEuler.x = 30-(lDiff3.z);
 								levettaSinistra.localEulerAngles = leverLEuler;
 								
 							}
@@ -321,10 +319,8 @@ public class AnalogSticks : MonoBehaviour
 									
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverr2Euler = levettaDestra2.localEulerAngles;
-									leverr2Euler.z = leverx;
+									leverr2Euler.z = rDiff3.x*-1;
 									levettaDestra2.localEulerAngles = leverr2Euler;
 									
 									
@@ -338,10 +334,8 @@ public class AnalogSticks : MonoBehaviour
 									
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverr2Euler = levettaDestra2.localEulerAngles;
-									leverr2Euler.z = leverx;
+									leverr2Euler.z = rDiff3.x*-1;
 									levettaDestra2.localEulerAngles = leverr2Euler;
 									
 								}
@@ -350,10 +344,8 @@ public class AnalogSticks : MonoBehaviour
 									
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverr2Euler = levettaDestra2.localEulerAngles;
-									leverr2Euler.z = leverx;
+									leverr2Euler.z = rDiff3.x*-1;
 									levettaDestra2.localEulerAngles = leverr2Euler;
 								}
 								
@@ -363,10 +355,8 @@ public class AnalogSticks : MonoBehaviour
 									pitchInput = rDiffZ;
 							
 									
-									float leverx = 345-rDiff3.z;
-									
 									Vector3 leverr1Euler = levettaDestra1.localEulerAngles;
-									leverr1Euler.x = leverx;
+									leverr1Euler.x = 345-rDiff3.z;
 									levettaDestra1.localEulerAngles = leverr1Euler;
 									
 								}
@@ -376,10 +366,8 @@ public class AnalogSticks : MonoBehaviour
 								{
 									pitchInput = rDiffZ;
 									
-									float leverx = 345-rDiff3.z;
-									
 									Vector3 leverr1Euler = levettaDestra1.localEulerAngles;
-									leverr1Euler.x = leverx;
+									leverr1Euler.x = 345-rDiff3.z;
 									levettaDestra1.localEulerAngles = leverr1Euler;
 
 								}
@@ -413,10 +401,8 @@ public class AnalogSticks : MonoBehaviour
 									
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverl2Euler = levettaSinistra2.localEulerAngles;
-									leverl2Euler.z = leverx;
+									leverl2Euler.z = rDiff3.x*-1;
 									levettaSinistra2.localEulerAngles = leverl2Euler;
 									
 									
@@ -430,10 +416,8 @@ public class AnalogSticks : MonoBehaviour
 									
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverl2Euler = levettaSinistra2.localEulerAngles;
-									leverl2Euler.z = leverx;
+									leverl2Euler.z = rDiff3.x*-1;
 									levettaSinistra2.localEulerAngles = leverl2Euler;
 									
 								}
@@ -442,10 +426,8 @@ public class AnalogSticks : MonoBehaviour
 									
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverl2Euler = levettaSinistra2.localEulerAngles;
-									leverl2Euler.z = leverx;
+									leverl2Euler.z = rDiff3.x*-1;
 									levettaSinistra2.localEulerAngles = leverl2Euler;
 								}
 								
@@ -455,10 +437,8 @@ public class AnalogSticks : MonoBehaviour
 									pitchInput = rDiffZ;
 							
 									
-									float leverx = 345-rDiff3.z;
-									
 									Vector3 leverlEuler = levettaSinistra.localEulerAngles;
-									leverlEuler.x = leverx;
+									leverlEuler.x = 345-rDiff3.z;
 									levettaSinistra.localEulerAngles = leverlEuler;
 									
 								}
@@ -468,10 +448,8 @@ public class AnalogSticks : MonoBehaviour
 								{
 									pitchInput = rDiffZ;
 									
-									float leverx = 345-rDiff3.z;
-									
 									Vector3 leverlEuler = levettaSinistra.localEulerAngles;
-									leverlEuler.x = leverx;
+									leverlEuler.x = 345-rDiff3.z;
 									levettaSinistra.localEulerAngles = leverlEuler;
 
 								}
@@ -493,10 +471,8 @@ public class AnalogSticks : MonoBehaviour
 								
 								thrustInput = lDiff3.z*0.03f;
 								
-								float leverz= 30-(lDiff3.z);
-								
 								Vector3 leverREuler = levettaDestra1.localEulerAngles;
-								leverREuler.x = leverz;
+								leverREuler.x = 30-(lDiff3.z);
 								levettaDestra1.localEulerAngles = leverREuler;
 								
 							}
@@ -525,17 +501,14 @@ public class AnalogSticks : MonoBehaviour
 								//Sposto la leva sinistra
 								turnInput = sidewaysMovement/8;
 								
-								float leverx = lDiff3.x*-1;
-									
 								Vector3 leverl2Euler = levettaSinistra2.localEulerAngles;
-								leverl2Euler.z = leverx;
+								leverl2Euler.z = lDiff3.x*-1;
 								levettaSinistra2.localEulerAngles = leverl2Euler;
 								
 								//Sposto la leva sinistra
-								float leverz= 30-(lDiff3.z);
 								
 								Vector3 leverlEuler = levettaSinistra.localEulerAngles;
-								leverlEuler.x = leverz;
+								leverlEuler.x = 30-(lDiff3.z);
 								levettaSinistra.localEulerAngles = leverlEuler;
 								
 							}
@@ -566,10 +539,8 @@ public class AnalogSticks : MonoBehaviour
 									
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverr2Euler = levettaDestra2.localEulerAngles;
-									leverr2Euler.z = leverx;
+									leverr2Euler.z = rDiff3.x*-1;
 									levettaDestra2.localEulerAngles = leverr2Euler;
 									
 									
@@ -583,10 +554,8 @@ public class AnalogSticks : MonoBehaviour
 									
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverr2Euler = levettaDestra2.localEulerAngles;
-									leverr2Euler.z = leverx;
+									leverr2Euler.z = rDiff3.x*-1;
 									levettaDestra2.localEulerAngles = leverr2Euler;
 									
 								}
@@ -595,10 +564,8 @@ public class AnalogSticks : MonoBehaviour
 								
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverr2Euler = levettaDestra2.localEulerAngles;
-									leverr2Euler.z = leverx;
+									leverr2Euler.z = rDiff3.x*-1;
 									levettaDestra2.localEulerAngles = leverr2Euler;
 								}
 								
@@ -608,10 +575,8 @@ public class AnalogSticks : MonoBehaviour
 									pitchInput = rDiffZ;
 							
 									
-									float leverx = 345-rDiff3.z;
-									
 									Vector3 leverr1Euler = levettaDestra1.localEulerAngles;
-									leverr1Euler.x = leverx;
+									leverr1Euler.x = 345-rDiff3.z;
 									levettaDestra1.localEulerAngles = leverr1Euler;
 									
 								}
@@ -621,10 +586,8 @@ public class AnalogSticks : MonoBehaviour
 								{
 									pitchInput = rDiffZ;
 									
-									float leverx = 345-rDiff3.z;
-									
 									Vector3 leverr1Euler = levettaDestra1.localEulerAngles;
-									leverr1Euler.x = leverx;
+									leverr1Euler.x = 345-rDiff3.z;
 									levettaDestra1.localEulerAngles = leverr1Euler;
 
 								}
@@ -659,10 +622,8 @@ public class AnalogSticks : MonoBehaviour
 									
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverl2Euler = levettaSinistra2.localEulerAngles;
-									leverl2Euler.z = leverx;
+									leverl2Euler.z = rDiff3.x*-1;
 									levettaSinistra2.localEulerAngles = leverl2Euler;
 									
 									
@@ -676,10 +637,8 @@ public class AnalogSticks : MonoBehaviour
 									
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverl2Euler = levettaSinistra2.localEulerAngles;
-									leverl2Euler.z = leverx;
+									leverl2Euler.z = rDiff3.x*-1;
 									levettaSinistra2.localEulerAngles = leverl2Euler;
 									
 								}
@@ -688,10 +647,8 @@ public class AnalogSticks : MonoBehaviour
 								
 									
 
-									float leverx = rDiff3.x*-1;
-									
 									Vector3 leverl2Euler = levettaSinistra2.localEulerAngles;
-									leverl2Euler.z = leverx;
+									leverl2Euler.z = rDiff3.x*-1;
 									levettaSinistra2.localEulerAngles = leverl2Euler;
 								}
 								
@@ -701,10 +658,8 @@ public class AnalogSticks : MonoBehaviour
 									pitchInput = rDiffZ;
 							
 									
-									float leverx = 345-rDiff3.z;
-									
 									Vector3 leverlEuler = levettaSinistra.localEulerAngles;
-									leverlEuler.x = leverx;
+									leverlEuler.x = 345-rDiff3.z;
 									levettaSinistra.localEulerAngles = leverlEuler;
 									
 								}
@@ -714,10 +669,8 @@ public class AnalogSticks : MonoBehaviour
 								{
 									pitchInput = rDiffZ;
 									
-									float leverx = 345-rDiff3.z;
-									
 									Vector3 leverlEuler = levettaSinistra.localEulerAngles;
-									leverlEuler.x = leverx;
+									leverlEuler.x = 345-rDiff3.z;
 									levettaSinistra.localEulerAngles = leverlEuler;
 
 								}
@@ -743,18 +696,14 @@ public class AnalogSticks : MonoBehaviour
 								
 								thrustInput = lDiff3.z*0.03f;
 								
-								float leverz= 30-(lDiff3.z);
-								
 								Vector3 leverREuler = levettaDestra1.localEulerAngles;
-								leverREuler.x = leverz;
+								leverREuler.x = 30-(lDiff3.z);
 								levettaDestra1.localEulerAngles = leverREuler;
 								
 								turnInput = sidewaysMovement/8;
 								
-								float leverx = lDiff3.x*-1;
-									
 								Vector3 leverr2Euler = levettaDestra2.localEulerAngles;
-								leverr2Euler.z = leverx;
+								leverr2Euler.z = lDiff3.x*-1;
 								levettaDestra2.localEulerAngles = leverr2Euler;
 								
 							}
@@ -789,14 +738,12 @@ public class AnalogSticks : MonoBehaviour
 										turnInput = 0;
 										pitchInput = 0;
 										
-										float leverz = 345;
 										Vector3 r1Euler = levettaDestra1.localEulerAngles;
-										r1Euler.x = leverz;
+										r1Euler.x = 345;
 										levettaDestra1.localEulerAngles = r1Euler;
 										
-										float leverx = 0;
 										Vector3 r2Euler = levettaDestra2.localEulerAngles;
-										r2Euler.z = leverx;
+										r2Euler.z = 0;
 										levettaDestra2.localEulerAngles = r2Euler;
 										
 										
@@ -812,14 +759,12 @@ public class AnalogSticks : MonoBehaviour
 										leftStickDown = false;
 										turnInput = 0;
 										pitchInput = 0;
-										float leverz = 345;
 										Vector3 lEuler = levettaSinistra.localEulerAngles;
-										lEuler.x = leverz;
+										lEuler.x = 345;
 										levettaSinistra.localEulerAngles = lEuler;
 										
-										float leverx = 0;
 										Vector3 l2Euler = levettaSinistra2.localEulerAngles;
-										l2Euler.z = leverx;
+										l2Euler.z = 0;
 										levettaSinistra2.localEulerAngles = l2Euler;
 										
 										// Stop using the left analogue stick too
@@ -844,9 +789,8 @@ public class AnalogSticks : MonoBehaviour
 										
 										leftStickTouchId = -1;
 										
-										float leverx = 0;
 										Vector3 l2Euler = levettaSinistra2.localEulerAngles;
-										l2Euler.z = leverx;
+										l2Euler.z = 0;
 										levettaSinistra2.localEulerAngles = l2Euler;
 									}
 							
@@ -857,14 +801,12 @@ public class AnalogSticks : MonoBehaviour
 										rollInput = 0;
 										pitchInput = 0;
 										
-										float leverz = 345;
 										Vector3 r1Euler = levettaDestra1.localEulerAngles;
-										r1Euler.x = leverz;
+										r1Euler.x = 345;
 										levettaDestra1.localEulerAngles = r1Euler;
 										
-										float leverx = 0;
 										Vector3 r2Euler = levettaDestra2.localEulerAngles;
-										r2Euler.z = leverx;
+										r2Euler.z = 0;
 										levettaDestra2.localEulerAngles = r2Euler;
 										
 										// Stop using the right analogue stick too
@@ -878,14 +820,12 @@ public class AnalogSticks : MonoBehaviour
 										leftStickDown = false;
 										rollInput = 0;
 										pitchInput = 0;
-										float leverz = 345;
 										Vector3 lEuler = levettaSinistra.localEulerAngles;
-										lEuler.x = leverz;
+										lEuler.x = 345;
 										levettaSinistra.localEulerAngles = lEuler;
 										
-										float leverx = 0;
 										Vector3 l2Euler = levettaSinistra2.localEulerAngles;
-										l2Euler.z = leverx;
+										l2Euler.z = 0;
 										levettaSinistra2.localEulerAngles = l2Euler;
 										
 										leftStickTouchId = -1;
@@ -896,9 +836,8 @@ public class AnalogSticks : MonoBehaviour
 										rightStickDown = false;
 										turnInput = 0;
 										
-										float leverx = 0;
 										Vector3 r2Euler = levettaDestra2.localEulerAngles;
-										r2Euler.z = leverx;
+										r2Euler.z = 0;
 										levettaDestra2.localEulerAngles = r2Euler;
 										
 										rightStickTouchId = -1;
