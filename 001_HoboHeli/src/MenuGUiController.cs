@@ -67,20 +67,18 @@ public class MenuGUiController : MonoBehaviour {
 
 	public void HelpScreenOn() {
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
-		float newDistance = Mathf.SmoothStep(1, 0, FadeTime);
-		Vector3 tempVec3 = helpScreen.transform.position;
-		tempVec3.y = newDistance;
-		helpScreen.transform.position = tempVec3;
+		Vector3 position = helpScreen.transform.position;
+		position.y = Mathf.SmoothStep(1, 0, FadeTime);
+		helpScreen.transform.position = position;
 		if (helpScreen.transform.position.y == 0) helpIn = false;
 	}
 
 	public void HelpScreenOut() {
 		helpOut = true;
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
-		float newDistance = Mathf.SmoothStep(0, 1, FadeTime);
-		Vector3 tempVec3 = helpScreen.transform.position;
-		tempVec3.y = newDistance;
-		helpScreen.transform.position = tempVec3;
+		Vector3 position = helpScreen.transform.position;
+		position.y = Mathf.SmoothStep(0, 1, FadeTime);
+		helpScreen.transform.position = position;
 		if (helpScreen.transform.position.y == 1) {
 			helpScreenCheck = false;
 			helpScreen.gameObject.SetActiveRecursively(false);
@@ -91,50 +89,36 @@ public class MenuGUiController : MonoBehaviour {
 	public void Screen1MainOn() {
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
 		// Move screen1 for menus into place
-		float newDistance = Mathf.SmoothStep(0.3f, 0f, FadeTime);
-		Vector3 tempVec3 = screen1Main.transform.position;
-		float newDistance2;
-		float newDistance3;
-		Vector3 tempVec32;
-		Vector3 tempVec33;
-		tempVec3.x = newDistance;
-		screen1Main.transform.position = tempVec3;
+		Vector3 position = screen1Main.transform.position;
+		position.x = Mathf.SmoothStep(0.3f, 0f, FadeTime);
+		screen1Main.transform.position = position;
 		if (sceneController.userOs >= 3) {
-			newDistance2 = Mathf.SmoothStep(0.3f, 0, FadeTime);
-			tempVec32 = topBarMain.transform.position;
-			tempVec32.y = newDistance2;
-			topBarMain.transform.position = tempVec32;
+			Vector3 topBarPosition = topBarMain.transform.position;
+			topBarPosition.y = Mathf.SmoothStep(0.3f, 0, FadeTime);
+			topBarMain.transform.position = topBarPosition;
 		}
 		else {
-			newDistance3 = Mathf.SmoothStep(0.3f, 0.13f, FadeTime);
-			tempVec33 = topBarMain.transform.position;
-			tempVec33.y = newDistance3;
-			topBarMain.transform.position = tempVec33;
+			Vector3 topBarPosition = topBarMain.transform.position;
+			topBarPosition.y = Mathf.SmoothStep(0.3f, 0.13f, FadeTime);
+			topBarMain.transform.position = topBarPosition;
 		}
 	}
 
 	public void Screen1MainOff() {
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
 		// Move screen1 for menus out of the way
-		float newDistance = Mathf.SmoothStep(0f, 0.3f, FadeTime/2);
-		Vector3 tempVec3 = screen1Main.transform.position;
-		float newDistance2;
-		float newDistance3;
-		Vector3 tempVec32;
-		Vector3 tempVec33;
-		tempVec3.x = newDistance;
-		screen1Main.transform.position = tempVec3;
+		Vector3 position = screen1Main.transform.position;
+		position.x = Mathf.SmoothStep(0f, 0.3f, FadeTime/2);
+		screen1Main.transform.position = position;
 		if (sceneController.userOs >= 3) {
-			newDistance2 = Mathf.SmoothStep(0.3f, 0.3f, FadeTime);
-			tempVec32 = topBarMain.transform.position;
-			tempVec32.y = newDistance2;
-			topBarMain.transform.position = tempVec32;
+			Vector3 topBarPosition = topBarMain.transform.position;
+			topBarPosition.y = Mathf.SmoothStep(0.3f, 0.3f, FadeTime);
+			topBarMain.transform.position = topBarPosition;
 		}
 		else {
-			newDistance3 = Mathf.SmoothStep(0.13f, 0.3f, FadeTime);
-			tempVec33 = topBarMain.transform.position;
-			tempVec33.y = newDistance3;
-			topBarMain.transform.position = tempVec33;
+			Vector3 topBarPosition = topBarMain.transform.position;
+			topBarPosition.y = Mathf.SmoothStep(0.13f, 0.3f, FadeTime);
+			topBarMain.transform.position = topBarPosition;
 		}
 		if (screen1Main.transform.position.x == 0.3f) {
 			mainMenuOut = false;
@@ -148,10 +132,9 @@ public class MenuGUiController : MonoBehaviour {
 
 	public void Screen1SecOn() {
 		// Move screen1 for menus into place
-		float newDistance = Mathf.SmoothStep(1.3f, 0.64f, FadeTime/4);
-		Vector3 tempVec3 = screen1Sec.transform.position;
-		tempVec3.x = newDistance;
-		screen1Sec.transform.position = tempVec3;
+		Vector3 position = screen1Sec.transform.position;
+		position.x = Mathf.SmoothStep(1.3f, 0.64f, FadeTime/4);
+		screen1Sec.transform.position = position;
 		if(screen1Sec.transform.position.x == 0.64f) {
 			mainMenuIn = false;
 			wait = false;
@@ -161,25 +144,22 @@ public class MenuGUiController : MonoBehaviour {
 
 	public void Screen1SecOff() {
 		// Move screen1 for menus out of the way
-		float newDistance = Mathf.SmoothStep(0.64f, 1.3f, FadeTime);
-		Vector3 tempVec3 = screen1Sec.transform.position;
-		tempVec3.x = newDistance;
-		screen1Sec.transform.position = tempVec3;
+		Vector3 position = screen1Sec.transform.position;
+		position.x = Mathf.SmoothStep(0.64f, 1.3f, FadeTime);
+		screen1Sec.transform.position = position;
 		if(screen1Sec.transform.position.x == 1.3f) screen1Sec.gameObject.SetActiveRecursively(false);
 	}
 
 	public void SettingsScreenIn() {
 		if (PlayerPrefs.GetInt("PurchasedSomething") > 0) {
-			float newDistance = 0.1f;
-			Vector3 tempVec3 = settingsScreen.transform.position;
-			tempVec3.y = newDistance;
-			settingsScreen.transform.position = tempVec3;
+			Vector3 position = settingsScreen.transform.position;
+			position.y = 0.1f;
+			settingsScreen.transform.position = position;
 		}
 		else {
-			float newDistance = 0.42f;
-			Vector3 tempVec3 = settingsScreen.transform.position;
-			tempVec3.y = newDistance;
-			settingsScreen.transform.position = tempVec3;
+			Vector3 position = settingsScreen.transform.position;
+			position.y = 0.42f;
+			settingsScreen.transform.position = position;
 		}
 		settingsScreen.gameObject.SetActiveRecursively(true);
 		settingsScreenIn = true;
@@ -188,10 +168,9 @@ public class MenuGUiController : MonoBehaviour {
 
 	public void SettingsScreenOn() {
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
-		float newDistance = Mathf.SmoothStep(0.9f, 0.24f, FadeTime);
-		Vector3 tempVec3 = settingsScreen.transform.position;
-		tempVec3.x = newDistance;
-		settingsScreen.transform.position = tempVec3;
+		Vector3 position = settingsScreen.transform.position;
+		position.x = Mathf.SmoothStep(0.9f, 0.24f, FadeTime);
+		settingsScreen.transform.position = position;
 		if (settingsScreen.transform.position.x == 0.24f) settingsScreenIn = false;
 	}
 
@@ -202,10 +181,9 @@ public class MenuGUiController : MonoBehaviour {
 
 	public void SettingsScreenOff() {
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
-		float newDistance = Mathf.SmoothStep(0.24f, 0.9f, FadeTime);
-		Vector3 tempVec3 = settingsScreen.transform.position;
-		tempVec3.x = newDistance;
-		settingsScreen.transform.position = tempVec3;
+		Vector3 position = settingsScreen.transform.position;
+		position.x = Mathf.SmoothStep(0.24f, 0.9f, FadeTime);
+		settingsScreen.transform.position = position;
 			if(settingsScreen.transform.position.x == 0.9f) {
 				settingsScreenOut = false;
 			settingsScreen.gameObject.SetActiveRecursively(false);
@@ -217,10 +195,9 @@ public class MenuGUiController : MonoBehaviour {
 	public void TrackSecOn() {
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
 		// Move track selection into place
-		float newDistance = Mathf.SmoothStep(1.25f, 0.7f, FadeTime/3.5f);
-		Vector3 tempVec3 = trackSelectionSec.transform.position;
-		tempVec3.x = newDistance;
-		trackSelectionSec.transform.position = tempVec3;
+		Vector3 position = trackSelectionSec.transform.position;
+		position.x = Mathf.SmoothStep(1.25f, 0.7f, FadeTime/3.5f);
+		trackSelectionSec.transform.position = position;
 		if(trackSelectionSec.transform.position.x == 0.7f) {
 			trackMenuIn = false;
 			wait = false;
@@ -230,29 +207,26 @@ public class MenuGUiController : MonoBehaviour {
 
 	public void TrackSecOff() {
 		// Move track selection out of the way
-		float newDistance = Mathf.SmoothStep(0.7f, 1.25f, FadeTime);
-		Vector3 tempVec3 = trackSelectionSec.transform.position;
-		tempVec3.x = newDistance;
-		trackSelectionSec.transform.position = tempVec3;
+		Vector3 position = trackSelectionSec.transform.position;
+		position.x = Mathf.SmoothStep(0.7f, 1.25f, FadeTime);
+		trackSelectionSec.transform.position = position;
 		if(trackSelectionSec.transform.position.x == 1.25f) trackSelectionSec.gameObject.SetActiveRecursively(false);
 	}
 
 	public void TrackMainOn() {
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
 		// Move track selection into place
-		float newDistance = Mathf.SmoothStep(0.6f, 0f, FadeTime);
-		Vector3 tempVec3 = trackSelectionMain.transform.position;
-		tempVec3.x = newDistance;
-		trackSelectionMain.transform.position = tempVec3;
+		Vector3 position = trackSelectionMain.transform.position;
+		position.x = Mathf.SmoothStep(0.6f, 0f, FadeTime);
+		trackSelectionMain.transform.position = position;
 	}
 
 	public void TrackMainOff() {
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
 		// Move track selection out of the way
-		float newDistance = Mathf.SmoothStep(0f, 0.6f, FadeTime/3);
-		Vector3 tempVec3 = trackSelectionMain.transform.position;
-		tempVec3.x = newDistance;
-		trackSelectionMain.transform.position = tempVec3;
+		Vector3 position = trackSelectionMain.transform.position;
+		position.x = Mathf.SmoothStep(0f, 0.6f, FadeTime/3);
+		trackSelectionMain.transform.position = position;
 		if(trackSelectionMain.transform.position.x == 0.6f) {
 			trackMenuOut = false;
 			wait = false;

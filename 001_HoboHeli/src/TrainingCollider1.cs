@@ -31,9 +31,8 @@ if(on == true && Time.time > endTime){
 if(blink){
     float lerp = Mathf.PingPong(Time.time, duration) / duration;
     renderer.material.color = Color.Lerp(colorStart, colorEnd, lerp);
-   float a = 0.21f;
    Color C = renderer.material.color;
-   C.a = a;
+   C.a = 0.21f;
    renderer.material.color = C;
 
 }
@@ -51,9 +50,8 @@ public void OnTriggerStay(Collider other) {
     if (other.gameObject.CompareTag("Player")){
     if(!completed){
     		blink = true;
-    	   float a = 0.21f;
    			Color C = renderer.material.color;
-   			C.a = a;
+   			C.a = 0.21f;
    			renderer.material.color = C;
     		on = true;
     	}
@@ -65,9 +63,8 @@ public void OnTriggerExit() {
 
 	blink = false;
     renderer.material.color = Color.green;
-    float a = 0.21f;
    	Color C = renderer.material.color;
-   	C.a = a;
+   	C.a = 0.21f;
    	renderer.material.color = C;
     on = false;
     
@@ -78,9 +75,8 @@ public void Completed(){
 sound.audio.Play();
 completed = true;
 renderer.material.color = Color.green;
-float a = 0.21f;
    	Color C = renderer.material.color;
-   	C.a = a;
+   	C.a = 0.21f;
    	renderer.material.color = C;
 
 	

@@ -90,9 +90,8 @@ public IEnumerator TvOn(){
 
 renderer.material = screenMaterial;
 screenMaterial.mainTexture = RCheliScreen;
- float a = 0;
    Color C = screenMaterial.color;
-   C.a = a;
+   C.a = 0;
    screenMaterial.color = C;
 FadeStartTime = Time.time;
 on = true;
@@ -108,9 +107,8 @@ renderer.material = screenOn;
 public void TvOnSmooth (){
 
 FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
-float newColor = Mathf.SmoothStep(0, 1, FadeTime);
    Color C = screenMaterial.color;
-   C.a = newColor;
+   C.a = Mathf.SmoothStep(0, 1, FadeTime);
    
    
    screenMaterial.color = C;
@@ -120,9 +118,8 @@ float newColor = Mathf.SmoothStep(0, 1, FadeTime);
    }
 
 public void TvOff(){
-float newColor = 0;
 	Color C = screenMaterial.color;
-   	C.a = newColor;
+   	C.a = 0;
    	screenMaterial.color = C;
 }
 
@@ -202,9 +199,8 @@ if(trackMenu.locked){
 public void TrackFade(){
 
         FadeTime = (Time.time - FadeStartTime) * FadeSpeed * 2;
-float newColor = Mathf.SmoothStep(0,0.5f, FadeTime / 2);
    Color C = trackScreen.color;
-   C.a = newColor;
+   C.a = Mathf.SmoothStep(0,0.5f, FadeTime / 2);
    
    
    trackScreen.color = C;

@@ -15,9 +15,8 @@ public class CameraFade : MonoBehaviour
 	{
 		if (FadeTime > 1) return;
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
-		float _alpha = Mathf.SmoothStep(fromAlpha, toAlpha, FadeTime);
 		Color _color = blackScreen.guiTexture.color;
-		_color.a = _alpha;
+		_color.a = Mathf.SmoothStep(fromAlpha, toAlpha, FadeTime);
 		blackScreen.guiTexture.color = _color;
 	}
 

@@ -148,9 +148,8 @@ public class SmoothFollowHeli : MonoBehaviour
         else transform.LookAt(target, target.up);
 
 
-        float val = 0;
         Vector3 wantedAngles = transform.localEulerAngles;
-        wantedAngles.z = val;
+        wantedAngles.z = 0;
         transform.localEulerAngles = wantedAngles;
 
     }

@@ -101,11 +101,9 @@ public class SubmitLocalScore : MonoBehaviour
 	{
 		if(board < 0) board += boards.Length;
 		
-		bool isTiming = true;
-		
 		int boardId = boards[board].boardId;
 		
-		if(boards[board].times==isTiming)
+		if(boards[board].times)
 		{
 			if(score<int.Parse(PlayerPrefs.GetString(boardId + "Score" + maxScores, "999999999")) || int.Parse(PlayerPrefs.GetString(boardId + "Score" + maxScores)) == 0)
 			{
@@ -132,11 +130,10 @@ public class SubmitLocalScore : MonoBehaviour
 	
 	if(board < 0) board += boards.Length;
 	
-	bool isTiming = true;
 	string myName=null;
 	int boardId = boards[board].boardId;
 	bool addPlayer = false;
-		if(boards[board].times==isTiming)
+		if(boards[board].times)
 		{
 			if(score<int.Parse(PlayerPrefs.GetString(boardId + "Score" + maxScores, "999999999")) || int.Parse(PlayerPrefs.GetString(boardId + "Score" + maxScores)) == 0)
 			{
@@ -192,7 +189,7 @@ public class SubmitLocalScore : MonoBehaviour
 				//attempting to find the point where our current running score is better than that number.
 				
 				
-				if(boards[board].times==isTiming)
+				if(boards[board].times)
 				{
 			
 					if(int.Parse(tempScore) >= int.Parse(PlayerPrefs.GetString(boardId + "Score" + i, "999999999")) && int.Parse(PlayerPrefs.GetString(boardId + "Score" + i)) != 0)
@@ -226,8 +223,6 @@ public class SubmitLocalScore : MonoBehaviour
 	{
 		if(board < 0) board += boards.Length;
 		
-		bool isTiming = true;
-		
 		int boardId = boards[board].boardId;
 		
 		for(int i = 0; i < maxScores; i++)
@@ -236,7 +231,7 @@ public class SubmitLocalScore : MonoBehaviour
 			localScore[i].score = PlayerPrefs.GetString(boardId + "Score" + (i+1), "0");
 			localScore[i].posted = PlayerPrefs.GetString(boardId + "Posted" + (i+1), "true");
 	
-			if(boards[board].times==isTiming)
+			if(boards[board].times)
 			{
 				localScore[i].times = ConvertTime(localScore[i].score);
 			}

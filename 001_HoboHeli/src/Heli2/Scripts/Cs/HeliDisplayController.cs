@@ -9,13 +9,11 @@ public class HeliDisplayController : MonoBehaviour
     
     public virtual void  Update()
     {
-        float mainAngle = mainRotor.localEulerAngles.y + 1080 * Time.deltaTime;
         Vector3 mainAngles = mainRotor.localEulerAngles;
-        mainAngles.y = mainAngle;
+        mainAngles.y = mainRotor.localEulerAngles.y + 1080 * Time.deltaTime;
         mainRotor.localEulerAngles = mainAngles;
-        float tailAngle = tailRotor.localEulerAngles.z + (360 * 2) * Time.deltaTime;
         Vector3 tailAngles = tailRotor.localEulerAngles;
-        tailAngles.z = tailAngle;
+        tailAngles.z = tailRotor.localEulerAngles.z + (360 * 2) * Time.deltaTime;
         tailRotor.localEulerAngles = tailAngles;
     }
 }

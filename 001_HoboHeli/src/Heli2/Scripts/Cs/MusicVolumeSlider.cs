@@ -51,9 +51,8 @@ public class MusicVolumeSlider : MonoBehaviour
         {
             iPhoneTouch touch = iPhoneInput.GetTouch(0);
             diff = (touch.position.x - 240) * 0.002083f;
-            float posX = 0.51f + diff;
             Vector3 position = transform.localPosition;
-            position.x = posX;
+            position.x = 0.51f + diff;
             transform.localPosition = position;
             AudioListener.volume = (transform.localPosition.x - 0.51f) * 4.1f;
             float barWidth = (transform.localPosition.x - 0.51f) * 546.42f;

@@ -24,9 +24,8 @@ public class PIroBarSlider : MonoBehaviour
     
     public virtual void  OnEnable()
     {
-        float posX = 0.51f + heliMain.piroRate / 4.1f / 3;
         Vector3 position = transform.localPosition;
-        position.x = posX;
+        position.x = 0.51f + heliMain.piroRate / 4.1f / 3;
         transform.localPosition = position;
         float barWidth = (transform.localPosition.x - 0.51f) * 546.42f;
         Rect inset = piroBar.pixelInset;
@@ -71,9 +70,8 @@ public class PIroBarSlider : MonoBehaviour
         {
             iPhoneTouch touch = iPhoneInput.GetTouch(0);
             diff = (touch.position.x - 240) * 0.002083f;
-            float posX = 0.51f + diff;
             Vector3 position = transform.localPosition;
-            position.x = posX;
+            position.x = 0.51f + diff;
             transform.localPosition = position;
             if (transform.localPosition.x < 0.515f)
             {

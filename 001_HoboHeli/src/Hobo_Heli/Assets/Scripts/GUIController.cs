@@ -93,16 +93,14 @@ public class GUIController : MonoBehaviour {
 	public void ActivateBlack () {
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
 		
-		float _alpha = Mathf.SmoothStep(0, 0.37f, FadeTime);
 		Color _color = blackScreen.guiTexture.color;
-		_color.a = _alpha;
+		_color.a = Mathf.SmoothStep(0, 0.37f, FadeTime);
 		blackScreen.guiTexture.color = _color;
 	}
 	
 	public void MovePauseMenuDown () {
-		float _positionY = Mathf.SmoothStep(1, 0.07f, FadeTime);
 		Vector3 _position = pauseMenu.transform.localPosition;
-		_position.y = _positionY;
+		_position.y = Mathf.SmoothStep(1, 0.07f, FadeTime);
 		pauseMenu.transform.localPosition = _position;
 		if (pauseMenu.transform.localPosition.y == 0.07f) {
 			pauseActive = false;
@@ -113,16 +111,14 @@ public class GUIController : MonoBehaviour {
 	public void BlackOut () {
 		FadeTime = (Time.time - FadeStartTime) * FadeSpeed;
 		
-		float _alpha = Mathf.SmoothStep(0.37f, 0, FadeTime);
 		Color _color = blackScreen.guiTexture.color;
-		_color.a = _alpha;
+		_color.a = Mathf.SmoothStep(0.37f, 0, FadeTime);
 		blackScreen.guiTexture.color = _color;
 	}
 	
 	public void MovePauseMenuUp () {
-		float _positionY = Mathf.SmoothStep(0.07f, 1, FadeTime);
 		Vector3 _position = pauseMenu.transform.localPosition;
-		_position.y = _positionY;
+		_position.y = Mathf.SmoothStep(0.07f, 1, FadeTime);
 		pauseMenu.transform.localPosition = _position;
 		if (pauseMenu.transform.localPosition.y == 1) {
 			pauseActive = false;
@@ -153,9 +149,8 @@ public class GUIController : MonoBehaviour {
 	}
 	
 	public void TrackCompletedMove () {
-		float _positionX = Mathf.SmoothStep(1, 0, FadeTime);
 		Vector3 _position = raceEndGui.transform.localPosition;
-		_position.x = _positionX;
+		_position.x = Mathf.SmoothStep(1, 0, FadeTime);
 		raceEndGui.transform.localPosition = _position;
 		if (raceEndGui.transform.localPosition.x == 0) {
 			completed = false;
@@ -164,13 +159,11 @@ public class GUIController : MonoBehaviour {
 	}
 	
 	public void TrackCompleted () {
-		var isHighScore = true;
-		
 		actualTrack = sceneController.raceTrack;
 		timeInt = timer.intTime;
 		
 		//score
-		if (scoreScript.IsHighScore(actualTrack, timeInt) == isHighScore)
+		if (scoreScript.IsHighScore(actualTrack, timeInt))
 		{
 			PlayerPrefs.SetInt("IntTime", timeInt);
 			sendScoreGui.active = true;
@@ -206,9 +199,8 @@ public class GUIController : MonoBehaviour {
 	}
 	
 	public void GameOverMove () {
-		float _positionX = Mathf.SmoothStep(-1, 0, FadeTime);
 		Vector3 _position = gameOverGui.transform.localPosition;
-		_position.x = _positionX;
+		_position.x = Mathf.SmoothStep(-1, 0, FadeTime);
 		gameOverGui.transform.localPosition = _position;
 		if (gameOverGui.transform.localPosition.x == 0) {
 			gameOverIn = false;

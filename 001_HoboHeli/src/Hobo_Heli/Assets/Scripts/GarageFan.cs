@@ -7,9 +7,8 @@ public class GarageFan : MonoBehaviour {
 	}
 	
 	public void Update () {
-		float _rotation = transform.localEulerAngles.y + 480 * Time.deltaTime;
 		Vector3 _localEulerAngle = transform.localEulerAngles;
-		_localEulerAngle.y = _rotation;
+		_localEulerAngle.y = transform.localEulerAngles.y + 480 * Time.deltaTime;
 		transform.localEulerAngles = _localEulerAngle;
 	}
 	

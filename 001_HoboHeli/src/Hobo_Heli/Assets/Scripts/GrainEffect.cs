@@ -15,9 +15,8 @@ public bool heavyGrain;
 
  
 public void Awake () {
-	int _alpha = 0;
 	Color _color = renderer.material.color;
-	_color.a= _alpha;
+	_color.a= 0;
 	renderer.material.color = _color;
 }
 
@@ -25,17 +24,15 @@ public void Awake () {
 //limitare i risultati supremi e minimi
 public void LateUpdate () {
 	if (renderer.material.color.a > 0.15f && !heavyGrain) {
-		float _alpha = 0.15f;
 		Color _color = renderer.material.color;
-		_color.a= _alpha;
+		_color.a= 0.15f;
 		renderer.material.color = _color;
 	}
 	
 	if (renderer.material.color.a < 0.05f) {
-		float _alpha02 = 0.05f;
-		Color _color02 = renderer.material.color;
-		_color02.a= _alpha02;
-		renderer.material.color = _color02;
+		Color _color = renderer.material.color;
+		_color.a= 0.05f;
+		renderer.material.color = _color;
 	}
 	
 }
@@ -48,9 +45,8 @@ public void Update () {
 		renderer.material.mainTextureOffset = new Vector2(offset, offset/2);
 		if (check < 1)StartCoroutine(TimeCheck());
 		
-		float _alpha = renderer.material.color.a + alpha*Time.deltaTime;
 		Color _color = renderer.material.color;
-		_color.a= _alpha;
+		_color.a= renderer.material.color.a + alpha*Time.deltaTime;
 		renderer.material.color = _color;
 	}
 	
@@ -59,10 +55,9 @@ public void Update () {
 		renderer.material.mainTextureOffset = new Vector2(offset, offset/2);
 		if (check < 1)StartCoroutine(TimeCheck2());
 		
-		float _alpha02 = renderer.material.color.a + alpha*Time.deltaTime;
-		Color _color02 = renderer.material.color;
-		_color02.a= _alpha02;
-		renderer.material.color = _color02;
+		Color _color = renderer.material.color;
+		_color.a= renderer.material.color.a + alpha*Time.deltaTime;
+		renderer.material.color = _color;
 	}
 
 }
