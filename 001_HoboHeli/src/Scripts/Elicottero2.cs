@@ -543,7 +543,7 @@ public class Elicottero2 : MonoBehaviour
 			
 			rigidbody.AddRelativeForce(0, potenzaRotore*enginePower*batteryEffector*signal,0);
 			var x = Mathf.Asin(transform.forward.y);
-			var l = 1 - Mathf.Clamp01((x*-1*Mathf.Sign(pitchInput)) / (90* 0.017453292f));
+			var l = 1 - Mathf.Clamp01((x*-1*Mathf.Sign(pitchInput)) / (90 * Mathf.Deg2Rad));
 			rigidbody.AddTorque(transform.right * turningTorques.x * pitchInput*l);
 			if(proMode==false){
 				rigidbody.AddTorque(( -transform.forward ) * turningTorques.z * turnInput/20 * Mathf.Abs(x)*batteryEffector);
