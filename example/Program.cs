@@ -79,6 +79,7 @@ public class MainMenu {
 		menu.tv.proHeliScreen = new Texture2D(1, 1) { name = "4CH helicopter screen" };
 		menu.tv.scenario1Screen = new Texture2D(1, 1) { name = "house screen" };
 		menu.tv.scenario2Screen = new Texture2D(1, 1) { name = "warehouse screen" };
+		menu.tv.scenario3Screen = new Texture2D(1, 1) { name = "playground screen" };
 		menu.cameraFollow.tv = menu.tv;
 
 		// The menu's screens: the main menu slides in from the right, the track menu replaces it.

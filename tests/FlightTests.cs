@@ -60,9 +60,10 @@ public class FlightTests : GameTest {
 		foreach (int heli in new[] { 1, 2 }) {
 			Host.Reset();
 			g = Fly(heli, 1);
-			Drag(75, 75, 0, 100);
+			Drag(75, 75, 4.5f, 100);
 			Drag(411, 15, 0, 135, 1);
 			Assert.Equal(1, g.sticks.pitchInput, 3);
+			Assert.Equal(0.01f, heli == 1 ? g.sticks.turnInput : g.sticks.rollInput, 3);
 			Assert.Equal(3.15f, g.sticks.thrustInput, 3);
 		}
 	}
@@ -102,6 +103,9 @@ public class FlightTests : GameTest {
 		Assert.Equal(0, g.sticks.pitchInput);
 		Assert.Equal(0.4f, g.heli.pitchInput, 3);
 		Assert.Equal(0.2f, g.heli.turnInput, 3);
+		Host.acceleration = new Vector3(0, -0.4f, -0.2f);
+		Host.Frame();
+		Assert.Equal(0, g.heli.pitchInput);
 		g.heli.control2 = 2;
 		Host.axes["Engine"] = 0.5f;
 		Host.axes["Vertical"] = 0.3f;
@@ -138,6 +142,7 @@ public class FlightTests : GameTest {
 		Assert.Equal("LOW BATTERY", g.gui.gameOverDisplay.text);
 		Host.Run(1.2f);
 		Assert.Equal(0, Time.timeScale);
+		Assert.True(g.blackScreen.active);
 	}
 
 	[Fact]

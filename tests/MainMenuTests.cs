@@ -16,6 +16,9 @@ public class MainMenuTests : GameTest {
 		Assert.Equal("HOUSE", menu.sceneController.scenarioTextDisplay.text);
 		Assert.True(GameObject.Find("DisplayHeli(Clone)"));
 		Assert.False(menu.guiController.screen1Main.gameObject.active);
+		while (!menu.cameraFollow.finalSetup) Host.Frame();
+		Host.Frame();
+		Assert.True(Vector3.Distance(menu.mainCamera.transform.position, menu.cameraFollow.finalPosition) > 1);
 		Host.Run(9);
 		Assert.Equal(0f, menu.guiController.screen1Main.position.x);
 		Assert.False(menu.guiController.wait);

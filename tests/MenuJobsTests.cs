@@ -88,8 +88,8 @@ public class MenuJobsTests : GameTest {
 	}
 
 	[Theory]
-	[InlineData(new[] { 2, 3 }, "WAREHOUSE2 PLAYGROUND3 HOUSE1 ")]
-	[InlineData(new[] { 3 }, "PLAYGROUND3 HOUSE1 ")]
+	[InlineData(new[] { 2, 3 }, "WAREHOUSE2warehouse screen PLAYGROUND3playground screen HOUSE1house screen ")]
+	[InlineData(new[] { 3 }, "PLAYGROUND3playground screen HOUSE1house screen ")]
 	public void ScenarioChoiceCyclesThroughTheBoughtOnes(int[] bought, string expected) {
 		appstore.AnswerPaidForTest();
 		foreach (int i in bought) m.storeManager.Buy(i);
@@ -97,7 +97,7 @@ public class MenuJobsTests : GameTest {
 		string s = "";
 		for (int i = 0; i <= bought.Length; i++) {
 			Press(scenarioSelect);
-			s += m.sceneController.scenarioTextDisplay.text + PlayerPrefs.GetInt("Scenario") + " ";
+			s += m.sceneController.scenarioTextDisplay.text + PlayerPrefs.GetInt("Scenario") + Tv() + " ";
 		}
 		Assert.Equal(expected, s);
 	}
@@ -105,7 +105,7 @@ public class MenuJobsTests : GameTest {
 	[Fact]
 	public void PaintTapOnTheModelSavesTheColourTheGameHeliWearsIt() {
 		Host.Run(9);
-		Paint(2);
+		Paint(1);
 		Assert.Equal(2, PlayerPrefs.GetInt("RegHeliColor"));
 		Assert.Same(tex[2], paint.mainTexture);
 		Application.LoadLevel(1);
@@ -117,14 +117,15 @@ public class MenuJobsTests : GameTest {
 
 	[Fact]
 	public void PaintCyclesFiveRegularAndEightProColours() {
+		PlayerPrefs.SetInt("HeliColor", 7);
 		Host.Run(9);
-		Paint(5);
+		Paint(4);
 		Assert.Equal(5, PlayerPrefs.GetInt("RegHeliColor"));
 		Paint(1);
 		Assert.Equal(1, PlayerPrefs.GetInt("RegHeliColor"));
 		Tap(heliSelect);
 		Host.Run(0.3f);
-		Paint(8);
+		Paint(1);
 		Assert.Equal(8, PlayerPrefs.GetInt("HeliColor"));
 		Assert.Same(tex[8], paint.mainTexture);
 		Paint(1);
@@ -223,7 +224,9 @@ public class MenuJobsTests : GameTest {
 	public void SettingsComeInMusicTogglesVolumeSlidesAndBackGoesOut() {
 		Host.Run(9);
 		Tap(settings);
-		Host.Run(3.5f);
+		Host.Run(0.5f);
+		Assert.InRange(gui.topBarMain.position.y, 0.01f, 0.29f);
+		Host.Run(3);
 		Assert.False(gui.screen1Main.gameObject.active);
 		Assert.True(new Vector3(0.24f, 0.42f, 0) == gui.settingsScreen.position);
 		AudioSource music = GameObject.Find("Music").audio;
@@ -234,6 +237,9 @@ public class MenuJobsTests : GameTest {
 		Assert.False(music.isPlaying);
 		Host.Touch(410, 218);
 		Host.Frame();
+		Host.Touch(100, 218, iPhoneTouchPhase.Moved);
+		Host.Frame();
+		Assert.Equal(0, AudioListener.volume);
 		Host.Touch(300, 218, iPhoneTouchPhase.Moved);
 		Host.Frame();
 		Host.Touch(300, 218, iPhoneTouchPhase.Ended);
@@ -253,13 +259,16 @@ public class MenuJobsTests : GameTest {
 		Tap(help);
 		Host.Run(1.2f);
 		Assert.Equal(0, gui.helpScreen.position.y);
+		HelpContinueButton next = helpNext.GetComponent<HelpContinueButton>();
+		next.continueReg = tex[4];
+		next.backToMenuReg = tex[5];
 		string s = "";
 		for (int i = 0; i < 3; i++) {
 			Tap(helpNext);
 			Host.Run(0.2f);
-			s += slides.slide + slides.guiTexture.texture?.name;
+			s += slides.slide + slides.guiTexture.texture?.name + helpNext.guiTexture.texture.name;
 		}
-		Assert.Equal("223311", s);
+		Assert.Equal("224335114", s);
 		Host.Run(1.2f);
 		Assert.False(gui.helpScreen.gameObject.active);
 	}

@@ -189,6 +189,17 @@ public class HighScoreTests : GameTest {
 			Host.Tap(230, 320 - 115);
 			Host.Frame();
 			Assert.Equal(new[] { "TRACK 1 - Local", "1. ", "Bob", "00 : 42 : 10", "2. ", "Ann", "01 : 05 : 43", "3. ", "---", "-----" }, Shown().Take(10));
+			StartGameTests.Press(GameObject.Find("Global").transform, .5f);
+			Host.Tap(235, 100);
+			while (s.GetComponent<ScoreBoardController>().uploadingScores) {
+				Host.Frame();
+				Thread.Sleep(10);
+			}
+			Host.Run(6);
+			Assert.DoesNotContain("Please Wait, Downloading Scores", Shown());
+			Assert.DoesNotContain("TRACK 1 - Global", Shown());
+			StartGameTests.Press(GameObject.Find("Back").transform, .5f);
+			Host.Tap(230, 320 - 115);
 			StartGameTests.Press(GameObject.Find("Global").transform, 5.5f);
 			var clock = Stopwatch.StartNew();
 			string[] global = { "TRACK 1 - Global", "1. ", "Bob", "00 : 42 : 10", "2. ", "Ann", "01 : 05 : 43" };

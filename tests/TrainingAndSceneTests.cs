@@ -7,6 +7,8 @@ public class TrainingAndSceneTests : GameTest {
 		public string got = "";
 		void OnMouseDown() { got += "D"; }
 		void OnMouseUp() { got += "U"; }
+		void OnMouseOver() { got += "O"; }
+		void OnMouseExit() { got += "X"; }
 	}
 
 	static T Trigger<T>(string name, float x, float y, float z, float size = 1) where T : Component {
@@ -47,6 +49,7 @@ public class TrainingAndSceneTests : GameTest {
 		Assert.Equal(1, t.status);
 		Host.Run(1);
 		Assert.Equal("message 2", t.trainingMessage.texture.name);
+		Assert.True(new Color(0, 1, 0, 0.21f) == t.checkpoint1.renderer.material.color);
 		Assert.True(GameObject.Find("CheckPointSound").audio.isPlaying);
 		Assert.Equal(0f, Time.timeScale);
 		ok.SendMessage("OnMouseUp");
@@ -123,6 +126,8 @@ public class TrainingAndSceneTests : GameTest {
 		Assert.Equal(0.05f, audio.fanAudio.audio.volume);
 		Assert.True(g.sticks.grainEffect.active);
 		Assert.True(g.sticks.grainEffect.GetComponent<GrainEffect>().heavyGrain);
+		Host.Run(2 / 30f);
+		Assert.Equal(0.7f, g.sticks.grainEffect.GetComponent<GrainEffect>().alpha);
 		Assert.True(p.lowSignal.gameObject.active);
 		Assert.Equal(0, g.heli.signal);
 		Host.Run(3.8f);
@@ -183,5 +188,16 @@ public class TrainingAndSceneTests : GameTest {
 		camera.AddComponent<GUITouchController2>();
 		Host.Tap(260, 170);
 		Assert.Equal("DUD", top.got);
+		camera.GetComponent<GUITouchController2>().enabled = false;
+		camera.GetComponent<TouchController>().enabled = camera.GetComponent<TouchController>().detectOnMouseOver = true;
+		Probe next = Button<Probe>("Next", null, 0.72f, 0.5f);
+		Host.Touch(260, 170);
+		Host.Frame();
+		Host.Touch(360, 170, iPhoneTouchPhase.Moved);
+		Host.Frame();
+		Host.Touch(360, 170, iPhoneTouchPhase.Ended);
+		Host.Frame();
+		Assert.Equal("DUDODX", top.got);
+		Assert.Equal("OU", next.got);
 	}
 }

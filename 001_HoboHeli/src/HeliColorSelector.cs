@@ -43,6 +43,7 @@ public class HeliColorSelector : MonoBehaviour {
 		if(PlayerPrefs.GetInt("HeliColor") == 6) heliMat.mainTexture = heliColor6;
 		if(PlayerPrefs.GetInt("HeliColor") == 7) heliMat.mainTexture = heliColor7;
 		if(PlayerPrefs.GetInt("HeliColor") == 8) heliMat.mainTexture = heliColor8;
+		colorSelector = PlayerPrefs.GetInt("HeliColor");
 	}
 
 	public void SetHeliColor () {

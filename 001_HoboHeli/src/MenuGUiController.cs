@@ -112,7 +112,7 @@ public class MenuGUiController : MonoBehaviour {
 		screen1Main.transform.position = position;
 		if (sceneController.userOs >= 3) {
 			Vector3 topBarPosition = topBarMain.transform.position;
-			topBarPosition.y = Mathf.SmoothStep(0.3f, 0.3f, FadeTime);
+			topBarPosition.y = Mathf.SmoothStep(0, 0.3f, FadeTime);
 			topBarMain.transform.position = topBarPosition;
 		}
 		else {

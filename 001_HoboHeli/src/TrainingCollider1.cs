@@ -74,6 +74,7 @@ public void Completed(){
 
 sound.audio.Play();
 completed = true;
+blink = false;
 renderer.material.color = Color.green;
    	Color C = renderer.material.color;
    	C.a = 0.21f;

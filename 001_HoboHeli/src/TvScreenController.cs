@@ -237,7 +237,7 @@ if(chosenScenario == 2){
 trackScreen.mainTexture = scenario2Screen;
 }
 if(chosenScenario == 3){
-trackScreen.mainTexture = playgroundTrack1;
+trackScreen.mainTexture = scenario3Screen;
 }
 renderer.material = trackScreen;
 }

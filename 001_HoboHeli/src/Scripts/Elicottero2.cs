@@ -493,7 +493,7 @@ public class Elicottero2 : MonoBehaviour
 			accelerator.y = t;
 			potenzaRotore = analogSticks.thrustInput;
 			if(landed==false){
-				if(accelerator.z > 0.4f || accelerator.z < 0.4f){
+				if(accelerator.z > 0.4f || accelerator.z < -0.4f){
 					pitchInput = accelerator.z*-1/1.5f;
 					if(potenzaRotore < 0.5f){
 						pitchInput = accelerator.z*-1/3.5f;

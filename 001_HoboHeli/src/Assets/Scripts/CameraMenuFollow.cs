@@ -49,7 +49,7 @@ public class CameraMenuFollow : MonoBehaviour {
 		
         if(move)transform.Translate(Vector3.forward*Time.deltaTime*moveSpeed);
 		
-        if(finalSetup)transform.position = Vector3.Lerp(transform.position,finalPosition,Time.time);
+        if(finalSetup)transform.position = Vector3.Lerp(transform.position,finalPosition,Time.deltaTime);
 		
     }
  	

@@ -266,6 +266,8 @@ public class ScoreBoardGui : MonoBehaviour
 	score.connecting = true;
 	
 		yield return new WaitForSeconds(5.0f);
+		if(!score.connecting)
+			yield break;
 		
 		score.StartCoroutine(score.GetOnlineScores(ActiveBoard().boardId, 10, ActiveBoard().times));
 		

@@ -48,6 +48,12 @@ public class TouchController : MonoBehaviour
 					
 			if (element)
 			{
+				if (wasMouseOverInPrevFrame && element != prevFrameElement)
+				{
+					prevFrameElement.SendMessage("OnMouseExit", null, SendMessageOptions.DontRequireReceiver);
+					wasMouseOverInPrevFrame = false;
+				}
+				
 				if (!wasMouseOverInPrevFrame)
 				{
 					wasMouseOverInPrevFrame = true;

@@ -31,7 +31,7 @@ public class HelpContinueButton
 			}
 			yield return new UnityEngine.WaitForSeconds(0.1f);
 			check = false;
-			guiTexture.texture = continueReg;
+			guiTexture.texture = slidesController.slide < 3 ? continueReg : backToMenuReg;
 		}
 	}
 	

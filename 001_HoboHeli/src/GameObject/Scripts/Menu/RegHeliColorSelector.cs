@@ -52,6 +52,7 @@ public class RegHeliColorSelector
 		if (UnityEngine.PlayerPrefs.GetInt("RegHeliColor") == 5) {
 			heliMat.mainTexture = RegHeliColor5;
 		}
+		colorSelector = UnityEngine.PlayerPrefs.GetInt("RegHeliColor");
 	}
 	
 	public void SetRegHeliColor()

@@ -52,7 +52,7 @@ public class MusicVolumeSlider : MonoBehaviour
             iPhoneTouch touch = iPhoneInput.GetTouch(0);
             diff = (touch.position.x - 240) * 0.002083f;
             Vector3 position = transform.localPosition;
-            position.x = 0.51f + diff;
+            position.x = Mathf.Clamp(0.51f + diff, 0.51f, 0.75f);
             transform.localPosition = position;
             AudioListener.volume = (transform.localPosition.x - 0.51f) * 4.1f;
             float barWidth = (transform.localPosition.x - 0.51f) * 546.42f;

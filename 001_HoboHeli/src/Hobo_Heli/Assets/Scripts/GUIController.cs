@@ -181,7 +181,7 @@ public class GUIController : MonoBehaviour {
 	
 	public void GameOver () {
 		
-		PauseFunctionOut();
+		if (pauseMenu.active) PauseFunctionOut();
 		gameOverSound.audio.Play();
 		helicopter.audio.Stop();
 		

@@ -75,9 +75,9 @@ public IEnumerator TimeCheck () {
 timeCheck = 1*UnityEngine.Random.Range(1, 10);
 check = 1;
  alpha = 0.1f;
-yield return new WaitForSeconds (timeCheck/10);
+yield return new WaitForSeconds (timeCheck/10f);
  alpha = 0.1f *-1;
-yield return new WaitForSeconds (timeCheck/8);
+yield return new WaitForSeconds (timeCheck/8f);
 check = 0;
  alpha = 0.05f;
  }
@@ -87,9 +87,9 @@ check = 0;
 timeCheck = 1*UnityEngine.Random.Range(1, 10);
 check = 1;
  alpha = 0.7f;
-yield return new WaitForSeconds (timeCheck/10);
+yield return new WaitForSeconds (timeCheck/10f);
  alpha = 0.05f *-1;
-yield return new WaitForSeconds (timeCheck/8);
+yield return new WaitForSeconds (timeCheck/8f);
 check = 0;
  alpha = 0.3f;
  }

@@ -421,7 +421,7 @@ public class AnalogSticks : MonoBehaviour
 									levettaSinistra2.localEulerAngles = leverl2Euler;
 									
 								}
-								if(rDiffX < 0.05 && rDiffX > 0.15*-1) {
+								if(rDiffX < 0.15 && rDiffX > 0.15*-1) {
 									turnInput = rDiffX/10;
 									
 									
@@ -642,7 +642,7 @@ public class AnalogSticks : MonoBehaviour
 									levettaSinistra2.localEulerAngles = leverl2Euler;
 									
 								}
-								if(rDiffX < 0.05 && rDiffX > 0.15*-1) {
+								if(rDiffX < 0.15 && rDiffX > 0.15*-1) {
 									rollInput = rDiffX/10;
 								
 									
