@@ -211,6 +211,11 @@ public class HighScoreTests : GameTest {
 			StartGameTests.Press(GameObject.Find("Back").transform, .5f);
 			Assert.Contains("Select Scoreboard", Shown());
 			Assert.False(GameObject.Find("Back").guiTexture.enabled);
+			Host.Tap(230, 320 - 155);
+			StartGameTests.Press(GameObject.Find("Global").transform, .5f);
+			Host.Tap(235, 100);
+			Host.Run(6);
+			Assert.DoesNotContain("TRACK 2 - Global", Shown());
 			StartGameTests.Press(GameObject.Find("Menu").transform, .5f);
 			Assert.Equal("MainMenu", Application.loadedLevelName);
 		} finally {

@@ -231,7 +231,10 @@ public class ScoreBoardGui : MonoBehaviour
 		length = 5;
 		GUI.color = Color.white;
 		if(GUI.Button (new Rect(Screen.width/2-65,160,120,120), "Cancel"))
+		{
 			score.connecting = false;
+			score.connected = false;
+		}
 			
 		GUI.color = Color.black;
 		GUI.Label (new Rect(Screen.width/2 -140,120,350,40), "Please Wait, Downloading Scores");
